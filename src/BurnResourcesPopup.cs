@@ -127,7 +127,7 @@ namespace PowerGrid
             
             // cities and activePlayer are already in locals, so the income call below does not
             // read any control of this form.
-            base.Dispose();     //necessary to close the form
+            Close();     //ends the dialog and re-enables the main window
             // Payment is capped at the cities owned. Example: plants powering 7 cities with 5
             // cities owned pay for 5.
             Form1.game.collectIncomeSinglePlayer(activePlayer, //this takes care of paying the player

@@ -106,27 +106,21 @@ namespace PowerGrid
 
         }
 
-        // Code for when the user clicks on a plant - if that plant can be discarded.
+        // Code for when the user clicks on a plant - the clicked plant is discarded.
         private void pictureBox_Click(object sender, EventArgs e)
         {
-            // "PowerPlant" is ten characters long, so character 10 is the first digit of the index
-            // appended in CreatePopup.
-            bool canDiscard = Form1.game.AvailablePlants.Contains(Form1.game.VisiblePlants[Convert.ToInt32(((PictureBox)sender).Name.ToCharArray()[10].ToString())]);
+            // Remove the plant, then close the dialog box. "PowerPlant" is ten characters long, so
+            // character 10 is the first digit of the index appended in CreatePopup.
+            player.PlantsOwned.Remove(player.PlantsOwned[Convert.ToInt32(((PictureBox)sender).Name.ToCharArray()[10].ToString())]);
+            // The plant is removed before the resource check, so the check runs on the plants
+            // that remain.
+            Close();
 
-            if (canDiscard)
-            {
-                // Remove the plant, then dispose of the dialog box.
-                player.PlantsOwned.Remove(player.PlantsOwned[Convert.ToInt32(((PictureBox)sender).Name.ToCharArray()[10].ToString())]);
-                // The plant is removed before the resource check, so the check runs on the plants
-                // that remain.
-                Dispose();
-
-                // Discard some resources, if needed.
-                if (player.hasTooManyResources())
-                    player.discardExtraResources();
-                else
-                    Form1.game.completeSinglePlantAuction(true);
-            }
+            // Discard some resources, if needed.
+            if (player.hasTooManyResources())
+                player.discardExtraResources();
+            else
+                Form1.game.completeSinglePlantAuction(true);
         }
 
     }

@@ -43,7 +43,7 @@ namespace PowerGrid
             // The popup closes before the check below. If the player still holds too many, a new
             // popup opens and reads the counts from the player again; otherwise the auction
             // continues.
-            Dispose();
+            Close();
             if (player.hasTooManyResources())
             {
                 DiscardResourcesPopup tmrp = new DiscardResourcesPopup(player);

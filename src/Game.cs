@@ -1298,10 +1298,13 @@ namespace PowerGrid
         }
         protected void replenishPlantMarket()
         {
-            // In phase 3 the first visible plant is discarded. Before that, the last visible plant
-            // moves to phase3Plants, which supplies the phase 3 deals.
+            // In phase 3 the first visible plant is discarded, unless the market is empty. Before
+            // that, the last visible plant moves to phase3Plants, which supplies the phase 3 deals.
             if (phase == 3)
-                visiblePlants.RemoveAt(0);
+            {
+                if (visiblePlants.Count > 0)
+                    visiblePlants.RemoveAt(0);
+            }
             else
             {
                 PowerPlantCard card = visiblePlants[visiblePlants.Count - 1];
@@ -1359,8 +1362,8 @@ namespace PowerGrid
             else
             {
                 // If nobody bought a plant this round, the first visible plant is discarded and
-                // replaced.
-                if (!plantAuctionedThisRound)
+                // replaced; an empty market stays empty.
+                if (!plantAuctionedThisRound && visiblePlants.Count > 0)
                 {
                     visiblePlants.Remove(visiblePlants[0]);
                     dealNewVisiblePlant(2);
@@ -1594,9 +1597,9 @@ namespace PowerGrid
         protected void processPhase2() {
             phase = 2;
             alertUser("Phase 2 has begun.");
-            if (mapVariant == Constants.MapVariants.Spain800600 || mapVariant == Constants.MapVariants.Spain1024768)
+            if ((mapVariant == Constants.MapVariants.Spain800600 || mapVariant == Constants.MapVariants.Spain1024768) && heldCards != null)
             {
-                // The held plants go on the end of the deck, which dealPlant takes from first, so
+                // Only the Original set holds plants back. The held plants go on the end of the deck, which dealPlant takes from first, so
                 // the 18 plant comes out before the 22 and then the 27.
                 deck.AddRange(heldCards);
                 heldCards = null;

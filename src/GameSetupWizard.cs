@@ -189,9 +189,9 @@ namespace PowerGrid
                     Form1.game.addPlayableRegion(Constants.Regions.Green);
                 }
 
-                // The wizard is disposed before returning true, so the caller must not touch its
-                // controls afterwards.
-                this.Dispose();
+                // The wizard is closed before returning true, which ends its dialog and re-enables
+                // the main window.
+                this.Close();
                 return true;
             }
             else
