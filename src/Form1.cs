@@ -242,8 +242,12 @@ namespace PowerGrid
             fileStream.Close();
             resourceStream.Close();
             
-            // Open in new window.
-            System.Diagnostics.Process.Start("PowerGridInstructions.pdf");
+            // Open in new window. Mono does not hand a document to the desktop's opener, so there
+            // the opener is started by name.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "PowerGridInstructions.pdf");
+            else
+                System.Diagnostics.Process.Start("PowerGridInstructions.pdf");
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
