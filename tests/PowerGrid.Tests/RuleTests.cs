@@ -110,6 +110,8 @@ namespace PowerGrid.Tests
         {
             GameForTesting game = TwoPlayerGame(Constants.MapVariants.France800600, Constants.GamePlantVariants.ExpansionOnly);
             game.Deck.Clear();
+            // The first refill starts phase 3, the second deals the one phase 3 plant it kept.
+            game.replenishPlantMarket();
             game.replenishPlantMarket();
             game.VisiblePlants.Clear();
 
