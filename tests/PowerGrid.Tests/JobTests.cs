@@ -216,7 +216,7 @@ namespace PowerGrid.Tests
                 Ui.BidMinimum(popup, uranium);
                 Assert.Equal("You are restricted from building nuclear plants in Portugal.", Ui.Messages.Last());
 
-                PowerPlantCard plant = Form1.game.AvailablePlants.First(p => p.Resource == Constants.ResourceType.Coal);
+                PowerPlantCard plant = Form1.game.AvailablePlants.First(p => p.Resource != Constants.ResourceType.Uranium);
                 int index = Form1.game.VisiblePlants.OrderBy(p => p.MinimumBid).ToList().IndexOf(plant);
                 Ui.Raise(Ui.Find<PictureBox>(popup, "plant_" + index), "OnClick", EventArgs.Empty);
                 Assert.Equal(plant.MinimumBid.ToString(), bid.Text);
@@ -426,14 +426,13 @@ namespace PowerGrid.Tests
             Ui.Run(() =>
             {
                 Form1 form = Ui.Begin(TwoPlayers, ThreeRegions);
+                Ui.PlayHuman(form, () => Ui.Find<Button>(form, "finishCitiesBtn").Enabled || Ui.Find<Button>(form, "finishResourcesBtn").Enabled);
                 Game game = Form1.game;
                 Player computer = game.Players.First(p => p is AIPlayer);
                 computer.Cities.Add(game.Cities[0]);
                 Func<Constants.ResourceType, int> onMarket = t => game.ResourceMarkers.Count(m => m.Type == t && m.Populated);
                 int oil = onMarket(Constants.ResourceType.Oil), garbage = onMarket(Constants.ResourceType.Garbage), uranium = onMarket(Constants.ResourceType.Uranium);
                 PowerPlantCard last = game.VisiblePlants.Last();
-                foreach (Player p in game.Players)
-                    p.HasPurchasedPlant = true;
                 MakeCurrent(game.Players.Last());
 
                 game.completePoweringCitiesForActivePlayer();
