@@ -45,7 +45,8 @@ namespace PowerGrid
                     // plant limit, the plant beats PlantsOwned[0] by at least 2 capacity.
                     PowerPlantCard bestPlant = returnHighestValuedPowerPlantAvailable();
                     double powerValueOfCurrentCardUp = calculateValueOfCard(Form1.game.PowerPlantUpForAuction);
-                    double powerValueOfHigherAvailableCard = calculateValueOfCard(bestPlant);
+                    // With no other plant valued above zero there is nothing to wait for.
+                    double powerValueOfHigherAvailableCard = bestPlant == null ? double.MinValue : calculateValueOfCard(bestPlant);
                     Console.WriteLine(Name + " has valued the card for auction at " + powerValueOfCurrentCardUp + " and the other available option at " + powerValueOfHigherAvailableCard);
                     // they should just pass since the other card is better, by at least 3 points
                     if (powerValueOfHigherAvailableCard - 3 >= powerValueOfCurrentCardUp && bestPlant.MinimumBid < Money)
@@ -362,9 +363,9 @@ namespace PowerGrid
             while (Cities != null && Cities.Count > 0 && Money > 10 && PowerCapacity > Cities.Count)
             {
                 City toPurchase = null;
-                // Sentinel meaning no candidate yet. Any reachable slot cheaper than it replaces
-                // it.
-                cost = 5000;
+                // Sentinel meaning no candidate yet, above any money a player holds. Any reachable
+                // slot cheaper than it replaces it.
+                cost = int.MaxValue;
                 foreach (City city in Cities)
                 {
                     foreach (CityConnection connection in city.Connections)

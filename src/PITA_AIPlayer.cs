@@ -146,8 +146,9 @@ namespace PowerGrid
             {
 
                 City cheapestPotentialCity = null;
-                // Sentinel meaning no candidate yet; a real candidate must undercut it.
-                int Cost = 5000;
+                // Sentinel meaning no candidate yet, above any money a player holds; a real
+                // candidate must undercut it.
+                int Cost = int.MaxValue;
 
 
                 foreach (City c in Cities)

@@ -474,12 +474,11 @@ namespace PowerGrid.Tests
                 Form1 form = Ui.Begin(new[] { "Computer", "PITA Computer", "Hoarding Computer" }, new[] { "Purple", "Teal", "Red", "Yellow" }, "radioBtnOriginal", "radioBtnUS1024768");
                 Ui.PlayHuman(form, () => !Form1.game.isFirstTurn);
 
-                foreach (Player computer in Form1.game.Players.Where(p => p is AIPlayer))
-                {
-                    Assert.NotEmpty(computer.PlantsOwned);
-                    Assert.NotEmpty(computer.Cities);
-                }
-                Assert.True(Form1.game.Players.Any(p => p is AIPlayer && p.ResourcesOwned.Values.Sum() > 0 || p.NumOfCitiesPowered > 0));
+                // Every computer bid for a plant; the plain one built a city and the hoarder
+                // bought fuel. (The PITA one builds only next to a human's city.)
+                Assert.All(Form1.game.Players.Where(p => p is AIPlayer), computer => Assert.NotEmpty(computer.PlantsOwned));
+                Assert.NotEmpty(Form1.game.Players.Single(p => p.GetType() == typeof(NormalAIPlayer)).Cities);
+                Assert.True(Form1.game.Players.OfType<HoardingAIPlayer>().Single().ResourcesOwned.Values.Sum() > 0);
             });
         }
 

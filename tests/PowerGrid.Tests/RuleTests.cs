@@ -255,5 +255,43 @@ namespace PowerGrid.Tests
                 Assert.Equal(0, hoarder.ResourcesOwned[Constants.ResourceType.Coal]);
             });
         }
+
+        [Fact]
+        public void ComputerTurns_CopeWithGreatWealthAndNoOtherPlantWorthWaitingFor()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Begin(new[] { "Computer", "PITA Computer" }, new[] { "Red", "Yellow", "Brown" });
+                Game game = Form1.game;
+                Player human = Ui.Human;
+                Ui.Answer = f =>
+                {
+                    if (f is BurnResourcesPopup)
+                        Ui.Click(f, "btnBurnResources");
+                };
+                foreach (NormalAIPlayer computer in game.Players.OfType<NormalAIPlayer>().ToList())
+                {
+                    // Every neighbour of its one city is already taken.
+                    City home = game.Cities.First(c => c.PlayerSlots[0] == null && c.Region == Constants.Regions.Red);
+                    game.buyCity(computer, home);
+                    foreach (CityConnection link in home.Connections)
+                        link.ConnectedCity.PlayerSlots[0] = human;
+                    computer.PlantsOwned.Add(Plant(25, Constants.ResourceType.Green, 0, 5));
+                    computer.Money = 6000;
+                    foreach (Player p in game.Players)
+                        p.IsCurrentPlayer = p == computer;
+                    computer.buyCities();
+                    Assert.Equal(1, computer.NumOfCities);
+                }
+
+                // No plant of the market is worth anything to a computer.
+                game.VisiblePlants = Enumerable.Range(41, 4).Select(bid => Plant(bid, Constants.ResourceType.Oil, 3, 0)).ToList();
+                PowerPlantCard plant = Plant(20, Constants.ResourceType.Coal, 2, 3);
+                game.movePlantToBeAuctioned(plant);
+                NormalAIPlayer bidder = game.Players.OfType<NormalAIPlayer>().First();
+                bidder.PlantsOwned.Clear();
+                Assert.Equal(21, bidder.decideBid(20));
+            });
+        }
     }
 }
