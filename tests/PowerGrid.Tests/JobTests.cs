@@ -505,7 +505,10 @@ namespace PowerGrid.Tests
                     Assert.Equal(6, game.TurnOrderLocations.Count);
                     Assert.Equal(22, game.NumberOfCitiesLocations.Count);
                     bool large = map[0].Contains("1024") || map[0] == "radioButton2";
-                    Assert.Equal(large ? 1024 : 800, Ui.Find<PictureBox>(form, "pictureBox1").Image.Width);
+                    Image picture = Ui.Find<PictureBox>(form, "pictureBox1").Image;
+                    Assert.Equal(large ? 1024 : 800, picture.Width);
+                    // Mono's PictureBox repaints a 24-bit picture blank.
+                    Assert.Equal(System.Drawing.Imaging.PixelFormat.Format32bppArgb, picture.PixelFormat);
                     if (large)
                     {
                         Assert.Equal(small.X * 1024 / 800, city.X);
