@@ -395,7 +395,9 @@ namespace PowerGrid
                 Console.WriteLine("current mousedown resource: " + currentResourceType);
                 // DoDragDrop blocks until the drag ends. The target's DragDrop has already filled
                 // its picture and reset currentResourceType before this returns.
-                DragDropEffects dropEffect = pct.DoDragDrop(pct.Image, DragDropEffects.All);
+                // The picture is offered under the Bitmap format that the targets ask for; Mono
+                // offers a bare Bitmap only under its type name.
+                DragDropEffects dropEffect = pct.DoDragDrop(new DataObject(DataFormats.Bitmap, pct.Image), DragDropEffects.All);
                 Console.WriteLine("mousedown resource after dodragdrop: " + currentResourceType);
                 
                 //if we can move the picturebox contents...
