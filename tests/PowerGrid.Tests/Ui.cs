@@ -56,9 +56,13 @@ namespace PowerGrid.Tests
                 Answer = null;
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     f.Dispose();
-                // Lets what the test left queued (a closing message box, File > Exit's quit) go.
+                // Lets what the test left queued (a closing message box, File > Exit's quit) go,
+                // and finalizes the game's undisposed pictures and brushes while this thread waits:
+                // libgdiplus can crash when the finalizer frees them while this thread draws.
                 for (int i = 0; i < 10; i++)
                     Application.DoEvents();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
                 done.Set();
             });
             if (!done.Wait(TimeSpan.FromSeconds(120)))
