@@ -1597,10 +1597,11 @@ namespace PowerGrid
         protected void processPhase2() {
             phase = 2;
             alertUser("Phase 2 has begun.");
-            if ((mapVariant == Constants.MapVariants.Spain800600 || mapVariant == Constants.MapVariants.Spain1024768) && heldCards != null)
+            if ((mapVariant == Constants.MapVariants.Spain800600 || mapVariant == Constants.MapVariants.Spain1024768) && plantVariant == Constants.GamePlantVariants.Original)
             {
-                // Only the Original set holds plants back. The held plants go on the end of the deck, which dealPlant takes from first, so
-                // the 18 plant comes out before the 22 and then the 27.
+                // Only constructDeck's Original set holds plants back. The held plants go on the end
+                // of the deck, which dealPlant takes from first, so the 18 plant comes out before
+                // the 22 and then the 27.
                 deck.AddRange(heldCards);
                 heldCards = null;
             }

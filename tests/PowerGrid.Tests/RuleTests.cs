@@ -92,10 +92,12 @@ namespace PowerGrid.Tests
             Assert.Equal(2, game.Phase);
             Assert.Equal(deck + 3 - 1, game.Deck.Count);
 
-            game = TwoPlayerGame(Constants.MapVariants.Spain1024768, Constants.GamePlantVariants.ExpansionBaseMix);
+            // The next game holds plants back again; a mixed set after it holds none and gets none.
+            game = TwoPlayerGame(Constants.MapVariants.Spain1024768, Constants.GamePlantVariants.Original);
+            game.PlantVariant = Constants.GamePlantVariants.ExpansionBaseMix;
+            game.constructDeck();
             deck = game.Deck.Count;
             game.processPhase2();
-            Assert.Equal(2, game.Phase);
             Assert.Equal(deck - 1, game.Deck.Count);
 
             game.Deck.Clear();
