@@ -53,7 +53,7 @@ namespace PowerGrid
 
             label1 = new Label();
             label1.Location = new Point(5, 13);
-            label1.Size = new Size(300, 13);
+            label1.Size = new Size(300, 20);
             label1.Text = player.Name + " - please choose a plant to discard:";
             this.Controls.Add(label1);
 

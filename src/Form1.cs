@@ -330,7 +330,7 @@ namespace PowerGrid
 
                 this.playerNameLabel[playerIndex] = new System.Windows.Forms.Label();
                 this.playerNameLabel[playerIndex].Location = new System.Drawing.Point(10 + xOffset * (playerIndex / 3), 5 + playerHeightOffset * (playerIndex % 3));
-                this.playerNameLabel[playerIndex].Size = new System.Drawing.Size(xOffset, 13);
+                this.playerNameLabel[playerIndex].Size = new System.Drawing.Size(xOffset, 20);
                 this.playerNameLabel[playerIndex].Text = game.Players[playerIndex].Name;
                 this.playerNameLabel[playerIndex].Name = playerIndex + "playerNameLabel";
                 this.playerNameLabel[playerIndex].ForeColor = Game.lookupColor(game.Players[playerIndex].Color);
@@ -339,21 +339,24 @@ namespace PowerGrid
                             ((byte)(0)));
 
                 this.playerMoneyLabel[playerIndex].Location = new System.Drawing.Point(100 + xOffset * (playerIndex / 3), 5 + playerHeightOffset * (playerIndex % 3));
-                this.playerMoneyLabel[playerIndex].Size = new System.Drawing.Size(65, 13);
+                this.playerMoneyLabel[playerIndex].Size = new System.Drawing.Size(65, 20);
                 this.playerMoneyLabel[playerIndex].Text = "Electros:";
                 this.playerMoneyLabel[playerIndex].Font = new System.Drawing.Font("Microsoft Sans Serif",
                             8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point,
                             ((byte)(0)));
 
                 this.playerMoneyAmountLabel[playerIndex].Location = new System.Drawing.Point(160 + xOffset * (playerIndex / 3), 5 + playerHeightOffset * (playerIndex % 3));
-                this.playerMoneyAmountLabel[playerIndex].Size = new System.Drawing.Size(100, 13);
+                this.playerMoneyAmountLabel[playerIndex].Size = new System.Drawing.Size(100, 20);
                 this.playerMoneyAmountLabel[playerIndex].Text = game.Players[playerIndex].Money.ToString();
 
                 this.tabPage2.Controls.Add(this.playerMoneyAmountLabel[playerIndex]);
                 this.tabPage2.Controls.Add(this.playerMoneyLabel[playerIndex]);
                 this.tabPage2.Controls.Add(this.playerNameLabel[playerIndex]);
 
-                // Draw the player's resources
+                // Draw the player's resources. Before the page has a handle (the wizard runs inside
+                // Form1's constructor) they are skipped: CreateGraphics would make the handle
+                // outside the tab control, and under Mono the page would never show in the window.
+                if (!this.tabPage2.IsHandleCreated) continue;
                 int numResources = 0;
                 // These shapes are drawn straight onto the tab page rather than held in a control.
                 // A repaint of the page can wipe them until this method runs again.
@@ -715,6 +718,9 @@ namespace PowerGrid
                     labelRegions.Location = new System.Drawing.Point(650, 61);
                     break;
             }
+            // Font scaling moves this label right where the font is wider than the designer's
+            // (Mono puts it at x 808, off the 800 pixel map), so it is placed again here.
+            currentPlayerMoneyLabel.Location = new System.Drawing.Point(693, 4);
 
             
             

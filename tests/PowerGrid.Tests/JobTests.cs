@@ -159,12 +159,18 @@ namespace PowerGrid.Tests
                 first.PlantsOwned.Add(Form1.game.VisiblePlants[0]);
                 first.Money = 42;
 
-                Ui.Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                TabControl tabs = Ui.Find<TabControl>(form, "tabControl1");
+                tabs.SelectedIndex = 1;
 
                 Assert.Equal(first.Name, Ui.Find<Label>(form, "0playerNameLabel").Text);
                 Assert.Equal("42", Ui.Find<Label>(form, "0playerMoneyAmountLabel").Text);
                 Assert.NotNull(Ui.Find<PictureBox>(form, "0-0plantOwnedPictureBox").Image);
                 Assert.Equal(Form1.game.Players[1].Name, Ui.Find<Label>(form, "1playerNameLabel").Text);
+                // On the screen: the page sits inside the tab control, and each label is tall
+                // enough for its font to draw a line.
+                TabPage page = tabs.TabPages[1];
+                Assert.Equal(tabs.PointToScreen(page.Location), page.PointToScreen(Point.Empty));
+                Assert.All(page.Controls.OfType<Label>(), l => Assert.True(l.Height >= l.PreferredHeight, l.Name));
             });
         }
 
@@ -253,11 +259,13 @@ namespace PowerGrid.Tests
                 Ui.BidMinimum(popup, fifth);
 
                 PowerPlantCard discarded = null;
+                Label text = null;
                 Ui.Answer = f =>
                 {
                     if (f is DiscardPlantPopup)
                     {
                         discarded = human.PlantsOwned[4];
+                        text = f.Controls.OfType<Label>().Single();
                         Ui.Raise(Ui.Find<PictureBox>(f, "PowerPlant4"), "OnClick", EventArgs.Empty);
                     }
                 };
@@ -266,6 +274,7 @@ namespace PowerGrid.Tests
                 Assert.Same(fifth, discarded);
                 Assert.Equal(4, human.PlantsOwned.Count);
                 Assert.DoesNotContain(fifth, human.PlantsOwned);
+                Assert.True(text.Height >= text.PreferredHeight);
                 Assert.True(form.Enabled);
             });
         }
@@ -320,6 +329,9 @@ namespace PowerGrid.Tests
                 ResourceMarker space = Form1.game.ResourceMarkers.First(m => m.Type == Constants.ResourceType.Oil && m.Populated);
                 Ui.ClickMap(form, space);
                 Assert.Equal(50 - space.Cost, human.Money);
+                Label money = Ui.Find<Label>(form, "currentPlayerMoneyLabel");
+                Assert.Equal("Electros: " + human.Money, money.Text);
+                Assert.True(money.Right <= Ui.Find<PictureBox>(form, "pictureBox1").Width);
                 Assert.Equal(1, human.ResourcesOwned[Constants.ResourceType.Oil]);
                 Assert.False(space.Populated);
 
