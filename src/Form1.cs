@@ -76,6 +76,10 @@ namespace PowerGrid
             // Force the user to do a setup - region, number of players, etc
             GameSetupWizard setup = new GameSetupWizard(this);
             setup.ShowDialog();
+            // Under Mono the page's windows, made while the wizard showed this form, leave the label
+            // at the bottom of the stack, under the map; hiding and showing it restacks it on top.
+            labelRegions.Hide();
+            labelRegions.Show();
 
             // Graphics.FromImage needs pictureBox1.Image, which in this form only setMap assigns.
             // A map must already be chosen when the wizard closes.
