@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PowerGrid
@@ -816,6 +817,7 @@ namespace PowerGrid
         {
             Player p = Form1.game.ActivePlayer;
             grpPlayer_0.Text = p.Name;
+            grpPlayer_0.Tag = p;
             grpPlayer_0.ForeColor = Game.lookupColor(p.Color);
             txtBidAmount.Text = currentBid.ToString();
             moneyAvailableLabel0.Text = p.Money.ToString();
@@ -867,6 +869,7 @@ namespace PowerGrid
                 Player p = otherPlayer[i];
 
                 g.Text = p.Name;
+                g.Tag = p;
                 g.ForeColor = Game.lookupColor(p.Color);
 
                 Label statusLabel = (Label)g.Controls["lblStatus_" + (i + 1)];
@@ -907,17 +910,18 @@ namespace PowerGrid
         {
             PictureBox s = (PictureBox)sender;
             // The plant index comes from the box name's suffix, so "plant_3" gives 3. Boxes must
-            // keep the plant_N naming.
-            indexOfPlantForAuction = Convert.ToInt32(s.Name.Split('_')[1]);
+            // keep the plant_N naming. A box past the drawn plants holds none.
+            int index = Convert.ToInt32(s.Name.Split('_')[1]);
 
             //this is the plant the player selected - make it red if it isn't occupied and move the bid
-            PowerPlantCard plant = availPlants[indexOfPlantForAuction];
+            PowerPlantCard plant = index < availPlants.Count ? availPlants[index] : null;
 
             // A player can only choose freely when no auction is running and the card is in the
             // purchasable market. The bid box is then prefilled with that plant's minimum bid.
             if (s.Visible && (Form1.game.PowerPlantUpForAuction == null) &&
                 (Form1.game.AvailablePlants.Contains(plant)))
             {
+                indexOfPlantForAuction = index;
                 this.Controls.RemoveByKey("redBox");
 
                 PictureBox b = new PictureBox();
@@ -1081,10 +1085,10 @@ namespace PowerGrid
 
             for (int i = 0; i < Form1.game.NumberOfPlayers; i++)
             {
-                // The winner is the first seat whose CurrentPlantBid equals the final bid, so on a
-                // tie the lowest seat index wins. If no seat matches, nothing is transferred and
-                // only console lines are written.
-                if (currentBid.Equals(Form1.game.Players[i].CurrentPlantBid))
+                // The winner is the first seat that has not passed whose CurrentPlantBid equals
+                // the final bid; a computer that passes records the minimum bid, which can equal
+                // it. If no seat matches, nothing is transferred and only console lines are written.
+                if (currentBid.Equals(Form1.game.Players[i].CurrentPlantBid) && !Form1.game.Players[i].HasPassed)
                 {
                     p = Form1.game.Players[i];
                     indexOfPlayer = i;
@@ -1139,11 +1143,13 @@ namespace PowerGrid
                 {
                     if (Form1.game.Players[i].IsCurrentPlayer && Form1.game.Players[i] is AIPlayer)
                     {
-                        // Panels are looked up by seat index here. grpPlayer_0 has no lblBid_0, so
-                        // for seat 0 bidLabel is null and the bid goes into txtBidAmount instead.
-                        GroupBox g = (GroupBox)this.Controls["grpPlayer_" + i];
-                        Label bidLabel = (Label)g.Controls["lblBid_" + i];
-                        Label statusLabel = (Label)g.Controls["lblStatus_" + i];
+                        // The panel is the one that shows this player as last laid out, found by
+                        // its Tag. grpPlayer_0 has no lblBid_0, so there bidLabel is null and the
+                        // bid goes into txtBidAmount instead.
+                        GroupBox g = this.Controls.OfType<GroupBox>().First(box => box.Tag == Form1.game.Players[i]);
+                        int n = Convert.ToInt32(g.Name.Split('_')[1]);
+                        Label bidLabel = (Label)g.Controls["lblBid_" + n];
+                        Label statusLabel = (Label)g.Controls["lblStatus_" + n];
 
                         //has to be someone bidding and not the current bid (they failed to add the profit, so ignore them)
                         if (currentBid != Form1.game.Players[i].CurrentPlantBid)
@@ -1181,7 +1187,7 @@ namespace PowerGrid
 
                         //remove cursor
                         Form1.game.Players[i].IsCurrentPlayer = false;
-                        GroupBox p = (GroupBox)this.Controls["grpPlayer_" + i];
+                        GroupBox p = (GroupBox)this.Controls["grpPlayer_" + n];
                         p.BackColor = SystemColors.Control;
 
                         //move cursor
@@ -1242,8 +1248,8 @@ namespace PowerGrid
                     //halt bidding if this exception is true
                     if (canPurchaseNuclearForSpain(currentPlant))
                     {
-                        //a bid must be higher than the current bid
-                        if (bidAmount > currentBid)
+                        //a bid must be higher than the current bid and at least the plant's minimum bid
+                        if (bidAmount > currentBid && bidAmount >= currentPlant.MinimumBid)
                         {
                             //if player is the first to bid in the second round, let bidding proceed normally
                             if (p.HasPassed || p.HasPurchasedPlant || Form1.game.PowerPlantUpForAuction != null)
@@ -1285,7 +1291,8 @@ namespace PowerGrid
                         else
                         {
                             MessageBox.Show("You have entered an invalid bid. Please ensure your bid is above " +
-                                "the current bid of " + currentBid + " electros.");
+                                "the current bid of " + currentBid + " electros and at least the plant's minimum bid of " +
+                                currentPlant.MinimumBid + " electros.");
                         }
                     }
                     else
@@ -1361,10 +1368,14 @@ namespace PowerGrid
             {
                 MessageBox.Show("The auction is not yet complete. Please finish the current auction " +
                     "before closing the Auction Plant window.");
+                // The player's own close is refused; when the program quits, the window goes
+                // without the post-auction step.
+                e.Cancel = e.CloseReason == CloseReason.UserClosing;
+                return;
             }
 
-            // Every close ends in exactly one follow-up: discarding a plant if the active player
-            // is over the limit, otherwise finishing the auction step.
+            // Every close of a finished auction ends in exactly one follow-up: discarding a plant
+            // if the active player is over the limit, otherwise finishing the auction step.
             if (Form1.game.ActivePlayer.PlantsOwned.Count > Form1.game.MaxPlantsPerPlayer)
                 Form1.game.ActivePlayer.discardExtraPowerPlant();
             else

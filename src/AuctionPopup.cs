@@ -336,7 +336,7 @@ namespace PowerGrid
                         {
                             currentBid = bid;
                             currentBidLabel.Text = "Current Bid: " + currentBid;
-                            maxBidAmount[i].Text = bidAmount[i].Text;
+                            maxBidAmount[i].Text = bid.ToString();
                             bidAmount[i].Text = "";
                             Form1.game.Players[i].IsCurrentPlayer = false;
                             int nextBidder = determineNextBidder(i);
@@ -538,9 +538,8 @@ namespace PowerGrid
             {
                 if (!(Form1.game.ActivePlayer is AIPlayer))
                 {
-                    // A human needs strictly more money than the plant's minimum bid to open the
-                    // auction.
-                    if (Form1.game.ActivePlayer.Money > Form1.game.VisiblePlants[i].MinimumBid)
+                    // A human needs at least the plant's minimum bid to open the auction.
+                    if (Form1.game.ActivePlayer.Money >= Form1.game.VisiblePlants[i].MinimumBid)
                     {
                         Form1.game.movePlantToBeAuctioned(Form1.game.VisiblePlants[Convert.ToInt32(((PictureBox)sender).Name.Substring(10,1))]);
                         startAuction();
@@ -553,6 +552,7 @@ namespace PowerGrid
                 else
                 {
                     startingBid = ((AIPlayer)Form1.game.ActivePlayer).getStartingBid(Form1.game.VisiblePlants[i]);
+                    Form1.game.movePlantToBeAuctioned(Form1.game.VisiblePlants[i]);
 
                     startAuction(startingBid);
                 }

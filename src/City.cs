@@ -176,15 +176,15 @@ namespace PowerGrid
             }
             foreach (CityConnection cn in originalCity.Connections)
             {
-                // Cities are matched by name. A direct link returns its cost at once, without
-                // weighing longer paths.
-                if (cn.ConnectedCity.Name == destination.Name)
+                // Cities are matched by name. A direct link is one candidate; longer paths below
+                // may still be cheaper.
+                if (cn.ConnectedCity.Name == destination.Name && cn.Cost < cheapestRoute)
                 {
-                    return cn.Cost;
+                    cheapestRoute = cn.Cost;
                 }
             }
-            // Gives up once six cities are on the path. The 100000 result then outweighs any real
-            // total, e.g. 12 + 100000.
+            // Stops searching once six cities are on the path, with the direct link's cost if any.
+            // Otherwise the 100000 result outweighs any real total, e.g. 12 + 100000.
             if (routeSoFar.Count > 5)
             {
                 return cheapestRoute;

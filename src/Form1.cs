@@ -106,6 +106,7 @@ namespace PowerGrid
                 // the label. The minus 20 cancels the picture box's offset so they sit on the
                 // label's row. The third region (i = 2) goes at label X plus 140.
                 graph.FillRectangle(brush, labelRegions.Location.X + 100 + i*20, labelRegions.Location.Y - 20, 15, 15);
+                brush.Dispose();
                 this.Invalidate();
             }
             graph.Dispose();
@@ -241,7 +242,7 @@ namespace PowerGrid
             System.IO.MemoryStream resourceStream = new System.IO.MemoryStream(resourceBytes);
             
             // Write to a binary file
-            System.IO.FileStream fileStream = new System.IO.FileStream("PowerGridInstructions.pdf", System.IO.FileMode.OpenOrCreate);
+            System.IO.FileStream fileStream = new System.IO.FileStream("PowerGridInstructions.pdf", System.IO.FileMode.Create);
             resourceStream.WriteTo(fileStream);
             fileStream.Close();
             resourceStream.Close();
@@ -282,19 +283,19 @@ namespace PowerGrid
             plantOwnedPictureBox = new PictureBox[game.Players.Count, game.MaxPlantsPerPlayer];
             playerNameLabel = new Label[game.Players.Count];
 
-            // Old controls are found by the names given below. Only indexes up to 6 players and 4
-            // plants are cleared.
+            // Old controls are found by the names given below and disposed, which also takes them
+            // off the page. Only indexes up to 6 players and 4 plants are cleared.
             for (int playerIndex = 0; playerIndex < 6; playerIndex++ )
             {
-                if (tabPage2.Controls.ContainsKey(playerIndex + "playerMoneyLabel")) tabPage2.Controls.RemoveByKey(playerIndex + "playerMoneyLabel");
-                if (tabPage2.Controls.ContainsKey(playerIndex + "playerMoneyAmountLabel")) tabPage2.Controls.RemoveByKey(playerIndex + "playerMoneyAmountLabel");
-                if (tabPage2.Controls.ContainsKey(playerIndex + "playerNameLabel")) tabPage2.Controls.RemoveByKey(playerIndex + "playerNameLabel");
+                if (tabPage2.Controls.ContainsKey(playerIndex + "playerMoneyLabel")) tabPage2.Controls[playerIndex + "playerMoneyLabel"].Dispose();
+                if (tabPage2.Controls.ContainsKey(playerIndex + "playerMoneyAmountLabel")) tabPage2.Controls[playerIndex + "playerMoneyAmountLabel"].Dispose();
+                if (tabPage2.Controls.ContainsKey(playerIndex + "playerNameLabel")) tabPage2.Controls[playerIndex + "playerNameLabel"].Dispose();
             }
             for (int playerIndex = 0; playerIndex < 6; playerIndex++)
             {
                 for (int plantIndex = 0; plantIndex < 4; plantIndex++)
                 {
-                    if (tabPage2.Controls.ContainsKey(playerIndex + "-" + plantIndex + "plantOwnedPictureBox")) tabPage2.Controls.RemoveByKey(playerIndex + "-" + plantIndex + "plantOwnedPictureBox");
+                    if (tabPage2.Controls.ContainsKey(playerIndex + "-" + plantIndex + "plantOwnedPictureBox")) tabPage2.Controls[playerIndex + "-" + plantIndex + "plantOwnedPictureBox"].Dispose();
             }
             }
 
@@ -303,6 +304,13 @@ namespace PowerGrid
             int playerHeightOffset = 200;
 
             this.tabPage2.SuspendLayout();
+            // The resources are painted into the page's background picture, which the page's own
+            // paint then shows, so a repaint does not wipe them.
+            if (this.tabPage2.IsHandleCreated)
+            {
+                this.tabPage2.BackgroundImage?.Dispose();
+                this.tabPage2.BackgroundImage = new Bitmap(this.tabPage2.ClientSize.Width, this.tabPage2.ClientSize.Height);
+            }
             // Players fill two columns of three: the column is playerIndex / 3 and the row is
             // playerIndex % 3. Player 4 goes to column 1, row 1, so its plants start at x 360, y
             // 230, with its name at y 205.
@@ -358,13 +366,11 @@ namespace PowerGrid
                 this.tabPage2.Controls.Add(this.playerNameLabel[playerIndex]);
 
                 // Draw the player's resources. Before the page has a handle (the wizard runs inside
-                // Form1's constructor) they are skipped: CreateGraphics would make the handle
-                // outside the tab control, and under Mono the page would never show in the window.
+                // Form1's constructor) the page is not laid out and has no picture yet, so they are
+                // skipped.
                 if (!this.tabPage2.IsHandleCreated) continue;
                 int numResources = 0;
-                // These shapes are drawn straight onto the tab page rather than held in a control.
-                // A repaint of the page can wipe them until this method runs again.
-                Graphics graph = this.tabPage2.CreateGraphics();
+                Graphics graph = Graphics.FromImage(this.tabPage2.BackgroundImage);
                 SolidBrush brush;
 
                 // Coal
@@ -372,6 +378,7 @@ namespace PowerGrid
                 {
                     brush = new SolidBrush(Color.SaddleBrown);
                     graph.FillRectangle(brush, 10 + xOffset * (playerIndex / 3) + numResources * (game.SizeOfCoal+5), 135 + playerHeightOffset * (playerIndex % 3), game.SizeOfCoal, game.SizeOfCoal);
+                    brush.Dispose();
                     numResources++;
                 }
 
@@ -384,6 +391,7 @@ namespace PowerGrid
                     // uranium size 12, three coal sit at x 10, 25 and 40, and the first uranium
                     // sits at 61.
                     graph.FillEllipse(brush, 10 + xOffset * (playerIndex / 3) + numResources * ( (game.SizeOfUranium > game.SizeOfCoal ? game.SizeOfUranium : game.SizeOfCoal) +5), 135 + playerHeightOffset * (playerIndex % 3), game.SizeOfUranium, game.SizeOfUranium);
+                    brush.Dispose();
                     numResources++;
                 }
 
@@ -397,6 +405,7 @@ namespace PowerGrid
                 {
                     brush = new SolidBrush(Color.Black);
                     graph.FillEllipse(brush, 10 + xOffset * (playerIndex / 3) + oil_garb_offset * (game.SizeOfOil + 5), oilOffset + playerHeightOffset * (playerIndex % 3) + 5, game.SizeOfOil, game.SizeOfOil);
+                    brush.Dispose();
                     oil_garb_offset++;
                 }
 
@@ -405,6 +414,7 @@ namespace PowerGrid
                 {
                     brush = new SolidBrush(Color.Yellow);
                     graph.FillRectangle(brush, 10 + xOffset * (playerIndex / 3) + oil_garb_offset * ((game.SizeOfGarbage > game.SizeOfOil ? game.SizeOfGarbage:game.SizeOfOil)+5), oilOffset + playerHeightOffset * (playerIndex % 3) + 5, game.SizeOfGarbage, game.SizeOfGarbage);
+                    brush.Dispose();
                     oil_garb_offset++;
                 }
 
@@ -760,10 +770,13 @@ namespace PowerGrid
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Form1));
             Graphics graph = Graphics.FromImage(pictureBox1.Image);
             graph.Clear(pictureBox1.BackColor);
+            graph.Dispose();
+            Image replaced = pictureBox1.Image;
             // setMap assigns pictureBox1.Image again from resources, so every layer below is drawn
             // onto an unmarked map. Anything drawn before this call is lost. Later layers cover
             // earlier ones where they overlap.
             setMap();
+            replaced.Dispose();
             placeTurnOrderMarkers();
             placeResourceMarkers();
             placePurchasedCityMarkers();
@@ -788,6 +801,7 @@ namespace PowerGrid
                 // With SizeY 30 and 4 players the strips are 7 pixels high and player 2 starts 14
                 // pixels down; the 2 leftover rows stay unpainted.
                 graph.FillRectangle(brush, game.NumberOfCitiesLocations[realIndex].X, game.NumberOfCitiesLocations[realIndex].Y - MENU_HEIGHT + game.NumberOfCitiesLocations[realIndex].SizeY / game.NumberOfPlayers * playerIndex, game.NumberOfCitiesLocations[realIndex].SizeX, game.NumberOfCitiesLocations[realIndex].SizeY / game.NumberOfPlayers);
+                brush.Dispose();
                 graph.Dispose();
                 this.Invalidate();
             }
@@ -802,6 +816,7 @@ namespace PowerGrid
                 // Player i is drawn in turn-order slot i, so the order of game.Players is what the
                 // track shows. TurnOrderLocations needs NumberOfPlayers entries.
                 graph.FillEllipse(brush, game.TurnOrderLocations[i].X, game.TurnOrderLocations[i].Y - MENU_HEIGHT, game.TurnOrderLocations[i].SizeX, game.TurnOrderLocations[i].SizeY);
+                brush.Dispose();
                 graph.Dispose();
                 this.Invalidate();
             }
@@ -820,18 +835,22 @@ namespace PowerGrid
                         case Constants.ResourceType.Coal:
                             brush = new SolidBrush(Color.SaddleBrown);
                             graph.FillRectangle(brush, marker.X, marker.Y - MENU_HEIGHT, marker.SizeX, marker.SizeY);
+                            brush.Dispose();
                             break;
                         case Constants.ResourceType.Garbage:
                             brush = new SolidBrush(Color.Yellow);
                             graph.FillRectangle(brush, marker.X, marker.Y - MENU_HEIGHT, marker.SizeX, marker.SizeY);
+                            brush.Dispose();
                             break;
                         case Constants.ResourceType.Oil:
                             brush = new SolidBrush(Color.Black);
                             graph.FillEllipse(brush, marker.X, marker.Y - MENU_HEIGHT, marker.SizeX, marker.SizeY);
+                            brush.Dispose();
                             break;
                         case Constants.ResourceType.Uranium:
                             brush = new SolidBrush(Color.Red);
                             graph.FillEllipse(brush, marker.X, marker.Y - MENU_HEIGHT, marker.SizeX, marker.SizeY);
+                            brush.Dispose();
                             break;
                     }
                     graph.Dispose();
@@ -857,12 +876,15 @@ namespace PowerGrid
                         {
                             case 0:
                                 graph.FillRectangle(brush, city.X + city.SizeX/4, city.Y - MENU_HEIGHT, city.SizeX/2-1, city.SizeY/2-1);
+                                brush.Dispose();
                                 break;
                             case 1:
                                 graph.FillRectangle(brush, city.X, city.Y + city.SizeY/2 - MENU_HEIGHT, city.SizeX/2-1, city.SizeY/2-1);
+                                brush.Dispose();
                                 break;
                             case 2:
                                 graph.FillRectangle(brush, city.X + city.SizeX/2, city.Y + city.SizeY/2 - MENU_HEIGHT, city.SizeX/2-1, city.SizeY/2-1);
+                                brush.Dispose();
                                 break;
                         }
                         graph.Dispose();

@@ -1220,7 +1220,7 @@ namespace PowerGrid
                     return;
                 }
             }
-            Console.WriteLine("Added " + total + ' ' + resourceMarkers[0].Type + " to the board");
+            Console.WriteLine("Added " + total + ' ' + type + " to the board");
         }
         
         /// <summary>
@@ -1352,7 +1352,6 @@ namespace PowerGrid
                 p.HasPassed = false;
                 if (!p.HasPurchasedPlant) {
                     moreToAuction = true;
-                    break;
                 }
             }
             if (moreToAuction)

@@ -38,6 +38,9 @@ namespace PowerGrid
             if (playerIsAllowedToBid)
             {
                 // check if player needs more power, the plant is an upgrade and the resources to power it are available this round
+                // Sorted so that PlantsOwned[0] is the smallest plant, as in selectPlantForAuction;
+                // powering leaves the list reversed.
+                PlantsOwned.Sort();
                 if (PowerCapacity <= Cities.Count + 3 && (!(PlantsOwned.Count == Form1.game.MaxPlantsPerPlayer && PlantsOwned[0].PowerCapacity + 2 > Form1.game.PowerPlantUpForAuction.PowerCapacity)) && getCurrentCostToPowerPlant(Form1.game.PowerPlantUpForAuction) != -1)
                 {
                     // Bidding is only considered when the player can power at most three more than
@@ -488,8 +491,8 @@ namespace PowerGrid
                             totalOil += PlantsOwned[i].BurnCost;
                     }
                     // See how much of each resource we can use
-                    int amountCoal = ((resourcesOwned[Constants.ResourceType.Coal] - totalCoal) > plant.BurnCost) ? plant.BurnCost : (resourcesOwned[Constants.ResourceType.Coal] - totalCoal);
-                    int amountOil = (amountCoal == plant.BurnCost) ? 0 : ((resourcesOwned[Constants.ResourceType.Oil] - totalOil) > plant.BurnCost - totalCoal) ? plant.BurnCost - totalCoal : (resourcesOwned[Constants.ResourceType.Oil] - totalOil);
+                    int amountCoal = ((resourcesOwned[Constants.ResourceType.Coal] - totalCoal) > plant.BurnCost) ? plant.BurnCost : Math.Max(0, resourcesOwned[Constants.ResourceType.Coal] - totalCoal);
+                    int amountOil = (amountCoal == plant.BurnCost) ? 0 : ((resourcesOwned[Constants.ResourceType.Oil] - totalOil) > plant.BurnCost - amountCoal) ? plant.BurnCost - amountCoal : (resourcesOwned[Constants.ResourceType.Oil] - totalOil);
                     // use them if you can
                     if ((amountCoal + amountOil) == plant.BurnCost)
                     {

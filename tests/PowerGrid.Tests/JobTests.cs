@@ -158,6 +158,7 @@ namespace PowerGrid.Tests
                 Player first = Form1.game.Players[0];
                 first.PlantsOwned.Add(Form1.game.VisiblePlants[0]);
                 first.Money = 42;
+                first.setResourceQuantity(Constants.ResourceType.Coal, 2);
 
                 TabControl tabs = Ui.Find<TabControl>(form, "tabControl1");
                 tabs.SelectedIndex = 1;
@@ -171,6 +172,13 @@ namespace PowerGrid.Tests
                 TabPage page = tabs.TabPages[1];
                 Assert.Equal(tabs.PointToScreen(page.Location), page.PointToScreen(Point.Empty));
                 Assert.All(page.Controls.OfType<Label>(), l => Assert.True(l.Height >= l.PreferredHeight, l.Name));
+                // The page's own paint shows the first player's coal.
+                using (Bitmap shot = new Bitmap(page.Width, page.Height))
+                {
+                    page.DrawToBitmap(shot, new Rectangle(Point.Empty, page.Size));
+                    int middle = Form1.game.SizeOfCoal / 2;
+                    Assert.Equal(Color.SaddleBrown.ToArgb(), shot.GetPixel(10 + middle, 135 + middle).ToArgb());
+                }
             });
         }
 
@@ -216,8 +224,13 @@ namespace PowerGrid.Tests
                 int money = human.Money;
                 TextBox bid = Ui.Find<TextBox>(popup, "txtBidAmount");
 
+                // The top plant is of the future market, and the player's own close is refused.
+                Ui.Raise(Ui.Find<PictureBox>(popup, "plant_7"), "OnClick", EventArgs.Empty);
                 Ui.Click(popup, "btnBid");
                 Assert.Equal("Please select a plant to bid on.", Ui.Messages.Last());
+                popup.Close();
+                Assert.StartsWith("The auction is not yet complete.", Ui.Messages.Last());
+                Assert.False(popup.IsDisposed);
                 PowerPlantCard uranium = Form1.game.AvailablePlants.First(p => p.Resource == Constants.ResourceType.Uranium);
                 Ui.BidMinimum(popup, uranium);
                 Assert.Equal("You are restricted from building nuclear plants in Portugal.", Ui.Messages.Last());
@@ -226,9 +239,12 @@ namespace PowerGrid.Tests
                 int index = Form1.game.VisiblePlants.OrderBy(p => p.MinimumBid).ToList().IndexOf(plant);
                 Ui.Raise(Ui.Find<PictureBox>(popup, "plant_" + index), "OnClick", EventArgs.Empty);
                 Assert.Equal(plant.MinimumBid.ToString(), bid.Text);
-                bid.Text = "";
-                Ui.Click(popup, "btnBid");
-                Assert.StartsWith("You have entered an invalid bid.", Ui.Messages.Last());
+                foreach (string wrong in new[] { "", (plant.MinimumBid - 1).ToString() })
+                {
+                    bid.Text = wrong;
+                    Ui.Click(popup, "btnBid");
+                    Assert.StartsWith("You have entered an invalid bid.", Ui.Messages.Last());
+                }
                 bid.Text = (money + 1).ToString();
                 Ui.Click(popup, "btnBid");
                 Assert.Equal("You do not have enough electros to make a bid of " + (money + 1) + ".", Ui.Messages.Last());

@@ -190,12 +190,13 @@ namespace PowerGrid.Tests
             game.ActiveRegions = new List<Constants.Regions> { Constants.Regions.Red };
             City a = new City("A", 0, 0, 1, 1, Constants.Regions.Red), b = new City("B", 0, 0, 1, 1, Constants.Regions.Red);
             City c = new City("C", 0, 0, 1, 1, Constants.Regions.Red), d = new City("D", 0, 0, 1, 1, Constants.Regions.Green);
-            foreach (var link in new[] { new { x = a, y = b, cost = 2 }, new { x = b, y = c, cost = 3 }, new { x = a, y = d, cost = 1 }, new { x = d, y = c, cost = 1 } })
+            foreach (var link in new[] { new { x = a, y = b, cost = 2 }, new { x = b, y = c, cost = 3 }, new { x = a, y = d, cost = 1 }, new { x = d, y = c, cost = 1 }, new { x = a, y = c, cost = 9 } })
             {
                 link.x.addConnection(new CityConnection(link.y, link.cost));
                 link.y.addConnection(new CityConnection(link.x, link.cost));
             }
             Assert.Equal(2, City.cheapestRouteBetweenCities(a, b));
+            // Cheaper through B than by the direct link.
             Assert.Equal(5, City.cheapestRouteBetweenCities(a, c));
             game.ActiveRegions.Add(Constants.Regions.Green);
             Assert.Equal(2, City.cheapestRouteBetweenCities(a, c));
@@ -204,6 +205,55 @@ namespace PowerGrid.Tests
             Assert.Equal(0, p.getConnectionCost(c));
             p.Cities.Add(a);
             Assert.Equal(2, p.getConnectionCost(c));
+        }
+
+        [Fact]
+        public void Auction_PanelsFollowTheirPlayersAndOnlyABidderWins()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Ui.Begin(new[] { "Computer", "Computer" }, new[] { "Red", "Yellow", "Brown" });
+                Game game = Form1.game;
+                foreach (AuctionPlantPopup open in System.Windows.Forms.Application.OpenForms.OfType<AuctionPlantPopup>().ToList())
+                    open.Dispose();
+                Player human = Ui.Human;
+                List<NormalAIPlayer> computers = game.Players.OfType<NormalAIPlayer>().ToList();
+
+                // The last seat opens on a plant the computers value below its minimum bid, and
+                // the first seat passes.
+                game.Players.Clear();
+                game.Players.AddRange(new Player[] { computers[0], human, computers[1] });
+                foreach (Player p in game.Players)
+                {
+                    p.HasPurchasedPlant = p.HasPassed = false;
+                    p.IsCurrentPlayer = p == computers[1];
+                }
+                PowerPlantCard plant = Plant(20, Constants.ResourceType.Coal, 3, 1);
+                game.VisiblePlants[0] = plant;
+                game.movePlantToBeAuctioned(plant);
+                AuctionPlantPopup popup = new AuctionPlantPopup(computers[1].getStartingBid(plant));
+                Assert.Equal("Waiting", Ui.Find<System.Windows.Forms.Label>(popup, "lblStatus_0").Text);
+                Assert.Equal("Passed", Ui.Find<System.Windows.Forms.Label>(popup, "lblStatus_1").Text);
+                Ui.Click(popup, "btnPass");
+                Assert.Contains(plant, computers[1].PlantsOwned);
+                Assert.DoesNotContain(plant, computers[0].PlantsOwned);
+
+                // After an auction won by another, the first seat opens the next one, and all who
+                // passed are in it again. Fewer than eight plants leave the last picture empty.
+                popup.Dispose();
+                game.VisiblePlants.RemoveAt(0);
+                game.Players.Clear();
+                game.Players.AddRange(new Player[] { human, computers[0], computers[1] });
+                foreach (Player p in game.Players)
+                {
+                    p.HasPassed = p != computers[1];
+                    p.IsCurrentPlayer = false;
+                }
+                game.completeSinglePlantAuction(true);
+                popup = Ui.Open<AuctionPlantPopup>();
+                Assert.Equal("Bidding", Ui.Find<System.Windows.Forms.Label>(popup, "lblStatus_1").Text);
+                Ui.Raise(Ui.Find<System.Windows.Forms.PictureBox>(popup, "plant_7"), "OnClick", System.EventArgs.Empty);
+            });
         }
 
         [Fact]
@@ -293,6 +343,25 @@ namespace PowerGrid.Tests
                 NormalAIPlayer bidder = game.Players.OfType<NormalAIPlayer>().First();
                 bidder.PlantsOwned.Clear();
                 Assert.Equal(21, bidder.decideBid(20));
+
+                // At the plant limit, with its plants in the reversed order powering leaves, the
+                // plant is still an upgrade over its smallest one.
+                bidder.PlantsOwned.AddRange(new[] { Plant(12, Constants.ResourceType.Coal, 1, 2), Plant(6, Constants.ResourceType.Garbage, 1, 1), Plant(4, Constants.ResourceType.Coal, 2, 1) });
+                Assert.Equal(21, bidder.decideBid(20));
+
+                // A hybrid with too little coal burns what coal there is and oil for the rest.
+                game.Players.Remove(bidder);
+                game.Players.Add(bidder);
+                foreach (Player p in game.Players)
+                    p.IsCurrentPlayer = p == bidder;
+                bidder.PlantsOwned.Clear();
+                bidder.PlantsOwned.Add(Plant(29, Constants.ResourceType.CoalOilHybrid, 2, 1));
+                bidder.setResourceQuantity(Constants.ResourceType.Coal, 1);
+                bidder.setResourceQuantity(Constants.ResourceType.Oil, 3);
+                bidder.powerCities();
+                Assert.Equal(0, bidder.ResourcesOwned[Constants.ResourceType.Coal]);
+                Assert.Equal(2, bidder.ResourcesOwned[Constants.ResourceType.Oil]);
+                Assert.Equal(1, bidder.NumOfCitiesPowered);
             });
         }
     }
