@@ -187,6 +187,14 @@ namespace PowerGrid.Tests
         {
             Ui.Run(() =>
             {
+                // From a running auction too, with no question about the auction.
+                Ui.Menu(Ui.Begin(TwoPlayers, ThreeRegions), "File", "Exit");
+                Ui.PumpUntil(() => Application.OpenForms.Count == 0);
+                Assert.Empty(Ui.Messages);
+                // Lets the quit go before the next game.
+                for (int i = 0; i < 10; i++)
+                    Application.DoEvents();
+
                 Form1 form = Ui.Begin(TwoPlayers, ThreeRegions);
                 Ui.PlayHuman(form, () => Ui.Find<Button>(form, "finishCitiesBtn").Enabled || Ui.Find<Button>(form, "finishResourcesBtn").Enabled);
 
