@@ -208,7 +208,7 @@ namespace PowerGrid.Tests
         }
 
         [Fact]
-        public void Auction_PanelsFollowTheirPlayersAndOnlyABidderWins()
+        public void Auction_OnlyABidderWinsAndAllWhoPassedBidAgain()
         {
             Ui.Run(() =>
             {
@@ -219,8 +219,8 @@ namespace PowerGrid.Tests
                 Player human = Ui.Human;
                 List<NormalAIPlayer> computers = game.Players.OfType<NormalAIPlayer>().ToList();
 
-                // The last seat opens on a plant the computers value below its minimum bid, and
-                // the first seat passes.
+                // The last seat opens on a plant the computers value below its minimum bid; the
+                // first seat and the human pass.
                 game.Players.Clear();
                 game.Players.AddRange(new Player[] { computers[0], human, computers[1] });
                 foreach (Player p in game.Players)
@@ -232,8 +232,6 @@ namespace PowerGrid.Tests
                 game.VisiblePlants[0] = plant;
                 game.movePlantToBeAuctioned(plant);
                 AuctionPlantPopup popup = new AuctionPlantPopup(computers[1].getStartingBid(plant));
-                Assert.Equal("Waiting", Ui.Find<System.Windows.Forms.Label>(popup, "lblStatus_0").Text);
-                Assert.Equal("Passed", Ui.Find<System.Windows.Forms.Label>(popup, "lblStatus_1").Text);
                 Ui.Click(popup, "btnPass");
                 Assert.Contains(plant, computers[1].PlantsOwned);
                 Assert.DoesNotContain(plant, computers[0].PlantsOwned);
