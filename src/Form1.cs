@@ -876,17 +876,15 @@ namespace PowerGrid
                         {
                             case 0:
                                 graph.FillRectangle(brush, city.X + city.SizeX/4, city.Y - MENU_HEIGHT, city.SizeX/2-1, city.SizeY/2-1);
-                                brush.Dispose();
                                 break;
                             case 1:
                                 graph.FillRectangle(brush, city.X, city.Y + city.SizeY/2 - MENU_HEIGHT, city.SizeX/2-1, city.SizeY/2-1);
-                                brush.Dispose();
                                 break;
                             case 2:
                                 graph.FillRectangle(brush, city.X + city.SizeX/2, city.Y + city.SizeY/2 - MENU_HEIGHT, city.SizeX/2-1, city.SizeY/2-1);
-                                brush.Dispose();
                                 break;
                         }
+                        brush.Dispose();
                         graph.Dispose();
                         this.Invalidate();
                     }

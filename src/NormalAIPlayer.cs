@@ -37,10 +37,10 @@ namespace PowerGrid
             // check if player is Spain restricted and is allowed to bid
             if (playerIsAllowedToBid)
             {
-                // check if player needs more power, the plant is an upgrade and the resources to power it are available this round
                 // Sorted so that PlantsOwned[0] is the smallest plant, as in selectPlantForAuction;
                 // powering leaves the list reversed.
                 PlantsOwned.Sort();
+                // check if player needs more power, the plant is an upgrade and the resources to power it are available this round
                 if (PowerCapacity <= Cities.Count + 3 && (!(PlantsOwned.Count == Form1.game.MaxPlantsPerPlayer && PlantsOwned[0].PowerCapacity + 2 > Form1.game.PowerPlantUpForAuction.PowerCapacity)) && getCurrentCostToPowerPlant(Form1.game.PowerPlantUpForAuction) != -1)
                 {
                     // Bidding is only considered when the player can power at most three more than
