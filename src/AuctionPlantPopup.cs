@@ -1369,9 +1369,11 @@ namespace PowerGrid
                 // The player's own close is refused; when the program quits, the window goes
                 // without the message and the post-auction step.
                 if (e.CloseReason == CloseReason.UserClosing)
+                {
                     MessageBox.Show("The auction is not yet complete. Please finish the current auction " +
                         "before closing the Auction Plant window.");
-                e.Cancel = e.CloseReason == CloseReason.UserClosing;
+                    e.Cancel = true;
+                }
                 return;
             }
 
