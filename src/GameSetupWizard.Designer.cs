@@ -23,12 +23,12 @@ namespace PowerGrid
         private System.Windows.Forms.TextBox computerTextBox1;
         private System.Windows.Forms.TextBox humanTextBox;
         private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.CheckBox checkBox6;
-        private System.Windows.Forms.CheckBox checkBox5;
-        private System.Windows.Forms.CheckBox checkBox4;
-        private System.Windows.Forms.CheckBox checkBox3;
-        private System.Windows.Forms.CheckBox checkBox2;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox checkBoxGreen;
+        private System.Windows.Forms.CheckBox checkBoxBrown;
+        private System.Windows.Forms.CheckBox checkBoxYellow;
+        private System.Windows.Forms.CheckBox checkBoxRed;
+        private System.Windows.Forms.CheckBox checkBoxTeal;
+        private System.Windows.Forms.CheckBox checkBoxPurple;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label4;
@@ -41,8 +41,8 @@ namespace PowerGrid
         private System.Windows.Forms.RadioButton radioBtnUSMap800600;
         private System.Windows.Forms.RadioButton radioBtnFrance1024768;
         private System.Windows.Forms.RadioButton radioBtnUS1024768;
-        private System.Windows.Forms.RadioButton radioButton2;
-        private System.Windows.Forms.RadioButton radioButton1;
+        private System.Windows.Forms.RadioButton radioBtnSpain1024768;
+        private System.Windows.Forms.RadioButton radioBtnSpain800600;
         private System.Windows.Forms.Label label5;
 
         /// <summary>
@@ -94,19 +94,19 @@ namespace PowerGrid
             computerTextBox1 = new System.Windows.Forms.TextBox();
             humanTextBox = new System.Windows.Forms.TextBox();
             tabPage2 = new System.Windows.Forms.TabPage();
-            checkBox6 = new System.Windows.Forms.CheckBox();
-            checkBox5 = new System.Windows.Forms.CheckBox();
-            checkBox4 = new System.Windows.Forms.CheckBox();
-            checkBox3 = new System.Windows.Forms.CheckBox();
-            checkBox2 = new System.Windows.Forms.CheckBox();
-            checkBox1 = new System.Windows.Forms.CheckBox();
+            checkBoxGreen = new System.Windows.Forms.CheckBox();
+            checkBoxBrown = new System.Windows.Forms.CheckBox();
+            checkBoxYellow = new System.Windows.Forms.CheckBox();
+            checkBoxRed = new System.Windows.Forms.CheckBox();
+            checkBoxTeal = new System.Windows.Forms.CheckBox();
+            checkBoxPurple = new System.Windows.Forms.CheckBox();
             tabPage3 = new System.Windows.Forms.TabPage();
             radioBtnOriginalExpansion = new System.Windows.Forms.RadioButton();
             radioBtnExpansion = new System.Windows.Forms.RadioButton();
             radioBtnOriginal = new System.Windows.Forms.RadioButton();
             tabPage4 = new System.Windows.Forms.TabPage();
-            radioButton2 = new System.Windows.Forms.RadioButton();
-            radioButton1 = new System.Windows.Forms.RadioButton();
+            radioBtnSpain1024768 = new System.Windows.Forms.RadioButton();
+            radioBtnSpain800600 = new System.Windows.Forms.RadioButton();
             radioBtnFrance1024768 = new System.Windows.Forms.RadioButton();
             radioBtnUS1024768 = new System.Windows.Forms.RadioButton();
             radioBtnFrance800600 = new System.Windows.Forms.RadioButton();
@@ -303,12 +303,12 @@ namespace PowerGrid
             humanTextBox.Text = "Avery";
             // tabPage2
             tabPage2.Controls.Add(label5);
-            tabPage2.Controls.Add(checkBox6);
-            tabPage2.Controls.Add(checkBox5);
-            tabPage2.Controls.Add(checkBox4);
-            tabPage2.Controls.Add(checkBox3);
-            tabPage2.Controls.Add(checkBox2);
-            tabPage2.Controls.Add(checkBox1);
+            tabPage2.Controls.Add(checkBoxGreen);
+            tabPage2.Controls.Add(checkBoxBrown);
+            tabPage2.Controls.Add(checkBoxYellow);
+            tabPage2.Controls.Add(checkBoxRed);
+            tabPage2.Controls.Add(checkBoxTeal);
+            tabPage2.Controls.Add(checkBoxPurple);
             tabPage2.Location = new System.Drawing.Point(4, 22);
             tabPage2.Name = "tabPage2";
             tabPage2.Padding = new System.Windows.Forms.Padding(3);
@@ -316,76 +316,76 @@ namespace PowerGrid
             tabPage2.TabIndex = 1;
             tabPage2.Text = "Region Selection";
             tabPage2.UseVisualStyleBackColor = true;
-            // checkBox6
-            checkBox6.AutoSize = true;
-            checkBox6.Checked = true;
-            checkBox6.CheckState = System.Windows.Forms.CheckState.Checked;
-            checkBox6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            checkBox6.ForeColor = System.Drawing.Color.Green;
-            checkBox6.Location = new System.Drawing.Point(57, 194);
-            checkBox6.Name = "checkBox6";
-            checkBox6.Size = new System.Drawing.Size(60, 17);
-            checkBox6.TabIndex = 11;
-            checkBox6.Text = "Green";
-            checkBox6.UseVisualStyleBackColor = true;
-            // checkBox5
-            checkBox5.AutoSize = true;
-            checkBox5.Checked = true;
-            checkBox5.CheckState = System.Windows.Forms.CheckState.Checked;
-            checkBox5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            checkBox5.ForeColor = System.Drawing.Color.Brown;
-            checkBox5.Location = new System.Drawing.Point(57, 160);
-            checkBox5.Name = "checkBox5";
-            checkBox5.Size = new System.Drawing.Size(61, 17);
-            checkBox5.TabIndex = 10;
-            checkBox5.Text = "Brown";
-            checkBox5.UseVisualStyleBackColor = true;
-            // checkBox4
-            checkBox4.AutoSize = true;
-            checkBox4.Checked = true;
-            checkBox4.CheckState = System.Windows.Forms.CheckState.Checked;
-            checkBox4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            checkBox4.ForeColor = System.Drawing.Color.Yellow;
-            checkBox4.Location = new System.Drawing.Point(57, 124);
-            checkBox4.Name = "checkBox4";
-            checkBox4.Size = new System.Drawing.Size(63, 17);
-            checkBox4.TabIndex = 9;
-            checkBox4.Text = "Yellow";
-            checkBox4.UseVisualStyleBackColor = true;
-            // checkBox3
-            checkBox3.AutoSize = true;
-            checkBox3.Checked = true;
-            checkBox3.CheckState = System.Windows.Forms.CheckState.Checked;
-            checkBox3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            checkBox3.ForeColor = System.Drawing.Color.Red;
-            checkBox3.Location = new System.Drawing.Point(57, 89);
-            checkBox3.Name = "checkBox3";
-            checkBox3.Size = new System.Drawing.Size(49, 17);
-            checkBox3.TabIndex = 8;
-            checkBox3.Text = "Red";
-            checkBox3.UseVisualStyleBackColor = true;
-            // checkBox2
-            checkBox2.AutoSize = true;
-            checkBox2.Checked = true;
-            checkBox2.CheckState = System.Windows.Forms.CheckState.Checked;
-            checkBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            checkBox2.ForeColor = System.Drawing.Color.Teal;
-            checkBox2.Location = new System.Drawing.Point(57, 54);
-            checkBox2.Name = "checkBox2";
-            checkBox2.Size = new System.Drawing.Size(51, 17);
-            checkBox2.TabIndex = 7;
-            checkBox2.Text = "Teal";
-            checkBox2.UseVisualStyleBackColor = true;
-            // checkBox1
-            checkBox1.AutoSize = true;
-            checkBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            checkBox1.ForeColor = System.Drawing.Color.Purple;
-            checkBox1.Location = new System.Drawing.Point(57, 18);
-            checkBox1.Name = "checkBox1";
-            checkBox1.Size = new System.Drawing.Size(62, 17);
-            checkBox1.TabIndex = 6;
-            checkBox1.Text = "Purple";
-            checkBox1.UseVisualStyleBackColor = true;
+            // checkBoxGreen
+            checkBoxGreen.AutoSize = true;
+            checkBoxGreen.Checked = true;
+            checkBoxGreen.CheckState = System.Windows.Forms.CheckState.Checked;
+            checkBoxGreen.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            checkBoxGreen.ForeColor = System.Drawing.Color.Green;
+            checkBoxGreen.Location = new System.Drawing.Point(57, 194);
+            checkBoxGreen.Name = "checkBoxGreen";
+            checkBoxGreen.Size = new System.Drawing.Size(60, 17);
+            checkBoxGreen.TabIndex = 11;
+            checkBoxGreen.Text = "Green";
+            checkBoxGreen.UseVisualStyleBackColor = true;
+            // checkBoxBrown
+            checkBoxBrown.AutoSize = true;
+            checkBoxBrown.Checked = true;
+            checkBoxBrown.CheckState = System.Windows.Forms.CheckState.Checked;
+            checkBoxBrown.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            checkBoxBrown.ForeColor = System.Drawing.Color.Brown;
+            checkBoxBrown.Location = new System.Drawing.Point(57, 160);
+            checkBoxBrown.Name = "checkBoxBrown";
+            checkBoxBrown.Size = new System.Drawing.Size(61, 17);
+            checkBoxBrown.TabIndex = 10;
+            checkBoxBrown.Text = "Brown";
+            checkBoxBrown.UseVisualStyleBackColor = true;
+            // checkBoxYellow
+            checkBoxYellow.AutoSize = true;
+            checkBoxYellow.Checked = true;
+            checkBoxYellow.CheckState = System.Windows.Forms.CheckState.Checked;
+            checkBoxYellow.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            checkBoxYellow.ForeColor = System.Drawing.Color.Yellow;
+            checkBoxYellow.Location = new System.Drawing.Point(57, 124);
+            checkBoxYellow.Name = "checkBoxYellow";
+            checkBoxYellow.Size = new System.Drawing.Size(63, 17);
+            checkBoxYellow.TabIndex = 9;
+            checkBoxYellow.Text = "Yellow";
+            checkBoxYellow.UseVisualStyleBackColor = true;
+            // checkBoxRed
+            checkBoxRed.AutoSize = true;
+            checkBoxRed.Checked = true;
+            checkBoxRed.CheckState = System.Windows.Forms.CheckState.Checked;
+            checkBoxRed.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            checkBoxRed.ForeColor = System.Drawing.Color.Red;
+            checkBoxRed.Location = new System.Drawing.Point(57, 89);
+            checkBoxRed.Name = "checkBoxRed";
+            checkBoxRed.Size = new System.Drawing.Size(49, 17);
+            checkBoxRed.TabIndex = 8;
+            checkBoxRed.Text = "Red";
+            checkBoxRed.UseVisualStyleBackColor = true;
+            // checkBoxTeal
+            checkBoxTeal.AutoSize = true;
+            checkBoxTeal.Checked = true;
+            checkBoxTeal.CheckState = System.Windows.Forms.CheckState.Checked;
+            checkBoxTeal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            checkBoxTeal.ForeColor = System.Drawing.Color.Teal;
+            checkBoxTeal.Location = new System.Drawing.Point(57, 54);
+            checkBoxTeal.Name = "checkBoxTeal";
+            checkBoxTeal.Size = new System.Drawing.Size(51, 17);
+            checkBoxTeal.TabIndex = 7;
+            checkBoxTeal.Text = "Teal";
+            checkBoxTeal.UseVisualStyleBackColor = true;
+            // checkBoxPurple
+            checkBoxPurple.AutoSize = true;
+            checkBoxPurple.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            checkBoxPurple.ForeColor = System.Drawing.Color.Purple;
+            checkBoxPurple.Location = new System.Drawing.Point(57, 18);
+            checkBoxPurple.Name = "checkBoxPurple";
+            checkBoxPurple.Size = new System.Drawing.Size(62, 17);
+            checkBoxPurple.TabIndex = 6;
+            checkBoxPurple.Text = "Purple";
+            checkBoxPurple.UseVisualStyleBackColor = true;
             // tabPage3
             tabPage3.Controls.Add(radioBtnOriginalExpansion);
             tabPage3.Controls.Add(radioBtnExpansion);
@@ -426,8 +426,8 @@ namespace PowerGrid
             radioBtnOriginal.UseVisualStyleBackColor = true;
             radioBtnOriginal.CheckedChanged += new System.EventHandler(this.radioBtnOriginal_CheckedChanged);
             // tabPage4
-            tabPage4.Controls.Add(radioButton2);
-            tabPage4.Controls.Add(radioButton1);
+            tabPage4.Controls.Add(radioBtnSpain1024768);
+            tabPage4.Controls.Add(radioBtnSpain800600);
             tabPage4.Controls.Add(radioBtnFrance1024768);
             tabPage4.Controls.Add(radioBtnUS1024768);
             tabPage4.Controls.Add(radioBtnFrance800600);
@@ -438,24 +438,24 @@ namespace PowerGrid
             tabPage4.TabIndex = 3;
             tabPage4.Text = "Map Selection";
             tabPage4.UseVisualStyleBackColor = true;
-            // radioButton2
-            radioButton2.AutoSize = true;
-            radioButton2.Location = new System.Drawing.Point(57, 133);
-            radioButton2.Name = "radioButton2";
-            radioButton2.Size = new System.Drawing.Size(108, 17);
-            radioButton2.TabIndex = 6;
-            radioButton2.Text = "Spain 1024 x 768";
-            radioButton2.UseVisualStyleBackColor = true;
-            radioButton2.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
-            // radioButton1
-            radioButton1.AutoSize = true;
-            radioButton1.Location = new System.Drawing.Point(57, 110);
-            radioButton1.Name = "radioButton1";
-            radioButton1.Size = new System.Drawing.Size(102, 17);
-            radioButton1.TabIndex = 5;
-            radioButton1.Text = "Spain 800 x 600";
-            radioButton1.UseVisualStyleBackColor = true;
-            radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged_1);
+            // radioBtnSpain1024768
+            radioBtnSpain1024768.AutoSize = true;
+            radioBtnSpain1024768.Location = new System.Drawing.Point(57, 133);
+            radioBtnSpain1024768.Name = "radioBtnSpain1024768";
+            radioBtnSpain1024768.Size = new System.Drawing.Size(108, 17);
+            radioBtnSpain1024768.TabIndex = 6;
+            radioBtnSpain1024768.Text = "Spain 1024 x 768";
+            radioBtnSpain1024768.UseVisualStyleBackColor = true;
+            radioBtnSpain1024768.CheckedChanged += new System.EventHandler(this.radioBtnSpain1024768_CheckedChanged);
+            // radioBtnSpain800600
+            radioBtnSpain800600.AutoSize = true;
+            radioBtnSpain800600.Location = new System.Drawing.Point(57, 110);
+            radioBtnSpain800600.Name = "radioBtnSpain800600";
+            radioBtnSpain800600.Size = new System.Drawing.Size(102, 17);
+            radioBtnSpain800600.TabIndex = 5;
+            radioBtnSpain800600.Text = "Spain 800 x 600";
+            radioBtnSpain800600.UseVisualStyleBackColor = true;
+            radioBtnSpain800600.CheckedChanged += new System.EventHandler(this.radioBtnSpain800600_CheckedChanged);
             // radioBtnFrance1024768
             radioBtnFrance1024768.AutoSize = true;
             radioBtnFrance1024768.Location = new System.Drawing.Point(57, 87);
@@ -473,7 +473,7 @@ namespace PowerGrid
             radioBtnUS1024768.TabIndex = 3;
             radioBtnUS1024768.Text = "United States 1024 x 768";
             radioBtnUS1024768.UseVisualStyleBackColor = true;
-            radioBtnUS1024768.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            radioBtnUS1024768.CheckedChanged += new System.EventHandler(this.radioBtnUS1024768_CheckedChanged);
             // radioBtnFrance800600
             radioBtnFrance800600.AutoSize = true;
             radioBtnFrance800600.Location = new System.Drawing.Point(57, 64);

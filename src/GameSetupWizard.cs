@@ -152,39 +152,39 @@ namespace PowerGrid
         {
             int checkedCount = 0;
 
-            checkedCount += this.checkBox1.Checked ? 1 : 0;
-            checkedCount += this.checkBox2.Checked ? 1 : 0;
-            checkedCount += this.checkBox3.Checked ? 1 : 0;
-            checkedCount += this.checkBox4.Checked ? 1 : 0;
-            checkedCount += this.checkBox5.Checked ? 1 : 0;
-            checkedCount += this.checkBox6.Checked ? 1 : 0;
+            checkedCount += this.checkBoxPurple.Checked ? 1 : 0;
+            checkedCount += this.checkBoxTeal.Checked ? 1 : 0;
+            checkedCount += this.checkBoxRed.Checked ? 1 : 0;
+            checkedCount += this.checkBoxYellow.Checked ? 1 : 0;
+            checkedCount += this.checkBoxBrown.Checked ? 1 : 0;
+            checkedCount += this.checkBoxGreen.Checked ? 1 : 0;
 
             if (checkedCount == Form1.game.NumRegions)
             {
                 // Regions are re-added in fixed box order, Purple to Green, not in the order they
                 // were clicked.
                 Form1.game.resetPlayableRegions();
-                if (this.checkBox1.Checked)
+                if (this.checkBoxPurple.Checked)
                 {
                     Form1.game.addPlayableRegion(Constants.Regions.Purple);
                 }
-                if (this.checkBox2.Checked)
+                if (this.checkBoxTeal.Checked)
                 {
                     Form1.game.addPlayableRegion(Constants.Regions.Teal);
                 }
-                if (this.checkBox3.Checked)
+                if (this.checkBoxRed.Checked)
                 {
                     Form1.game.addPlayableRegion(Constants.Regions.Red);
                 }
-                if (this.checkBox4.Checked)
+                if (this.checkBoxYellow.Checked)
                 {
                     Form1.game.addPlayableRegion(Constants.Regions.Yellow);
                 }
-                if (this.checkBox5.Checked)
+                if (this.checkBoxBrown.Checked)
                 {
                     Form1.game.addPlayableRegion(Constants.Regions.Brown);
                 }
-                if (this.checkBox6.Checked)
+                if (this.checkBoxGreen.Checked)
                 {
                     Form1.game.addPlayableRegion(Constants.Regions.Green);
                 }
@@ -245,10 +245,7 @@ namespace PowerGrid
             Form1.game.MapVariant = Constants.MapVariants.France800600;
         }
 
-        /// <summary>
-        /// Wired to radioBtnUS1024768, not to radioButton1.
-        /// </summary>
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radioBtnUS1024768_CheckedChanged(object sender, EventArgs e)
         {
             Form1.game.MapVariant = Constants.MapVariants.US1024768;
         }
@@ -258,18 +255,12 @@ namespace PowerGrid
             Form1.game.MapVariant = Constants.MapVariants.France1024768;
         }
 
-        /// <summary>
-        /// Wired to radioButton1 (Spain 800 x 600).
-        /// </summary>
-        private void radioButton1_CheckedChanged_1(object sender, EventArgs e)
+        private void radioBtnSpain800600_CheckedChanged(object sender, EventArgs e)
         {
             Form1.game.MapVariant = Constants.MapVariants.Spain800600;
         }
 
-        /// <summary>
-        /// Wired to radioButton2 (Spain 1024 x 768).
-        /// </summary>
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioBtnSpain1024768_CheckedChanged(object sender, EventArgs e)
         {
             Form1.game.MapVariant = Constants.MapVariants.Spain1024768;
         }

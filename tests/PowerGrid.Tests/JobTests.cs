@@ -56,7 +56,7 @@ namespace PowerGrid.Tests
                 {
                     if (f is GameSetupWizard)
                     {
-                        Ui.Setup((GameSetupWizard)f, new[] { "Computer", "PITA Computer" }, ThreeRegions, "radioBtnExpansion", "radioButton2");
+                        Ui.Setup((GameSetupWizard)f, new[] { "Computer", "PITA Computer" }, ThreeRegions, "radioBtnExpansion", "radioBtnSpain1024768");
                         Ui.Click(f, "btnNext");
                     }
                 };
@@ -226,7 +226,7 @@ namespace PowerGrid.Tests
         {
             Ui.Run(() =>
             {
-                Form1 form = Ui.Begin(TwoPlayers, ThreeRegions, "radioBtnExpansion", "radioButton1");
+                Form1 form = Ui.Begin(TwoPlayers, ThreeRegions, "radioBtnExpansion", "radioBtnSpain800600");
                 AuctionPlantPopup popup = HumansTurnToPick();
                 Player human = Ui.Human;
                 int money = human.Money;
@@ -527,7 +527,7 @@ namespace PowerGrid.Tests
                 {
                     new[] { "radioBtnUSMap800600", "Chicago" }, new[] { "radioBtnUS1024768", "Chicago" },
                     new[] { "radioBtnFrance800600", "Paris" }, new[] { "radioBtnFrance1024768", "Paris" },
-                    new[] { "radioButton1", "Madrid" }, new[] { "radioButton2", "Madrid" },
+                    new[] { "radioBtnSpain800600", "Madrid" }, new[] { "radioBtnSpain1024768", "Madrid" },
                 };
                 City small = null;
                 foreach (string[] map in maps)
@@ -540,7 +540,7 @@ namespace PowerGrid.Tests
                     Assert.Equal(84, game.ResourceMarkers.Count);
                     Assert.Equal(6, game.TurnOrderLocations.Count);
                     Assert.Equal(22, game.NumberOfCitiesLocations.Count);
-                    bool large = map[0].Contains("1024") || map[0] == "radioButton2";
+                    bool large = map[0].Contains("1024") || map[0] == "radioBtnSpain1024768";
                     Image picture = Ui.Find<PictureBox>(form, "pictureBox1").Image;
                     Assert.Equal(large ? 1024 : 800, picture.Width);
                     // Mono's PictureBox repaints a 24-bit picture blank.

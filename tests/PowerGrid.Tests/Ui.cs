@@ -224,7 +224,7 @@ namespace PowerGrid.Tests
                 if (seat <= kinds.Length)
                     Find<ComboBox>(wizard, "cpuHumanBox" + seat).SelectedItem = kinds[seat - 1];
             }
-            foreach (CheckBox box in Enumerable.Range(1, 6).Select(i => Find<CheckBox>(wizard, "checkBox" + i)))
+            foreach (CheckBox box in new[] { "Purple", "Teal", "Red", "Yellow", "Brown", "Green" }.Select(region => Find<CheckBox>(wizard, "checkBox" + region)))
                 box.Checked = regions.Contains(box.Text);
             Find<RadioButton>(wizard, plants).Checked = true;
             Find<RadioButton>(wizard, map).Checked = true;
