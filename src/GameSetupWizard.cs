@@ -42,15 +42,15 @@ namespace PowerGrid
             List<Player> players = new List<Player>();
             // Only this first player gets true for the fourth argument.
             players.Add(new Player(this.humanTextBox.Text, 1, Constants.PlayerColor.Black, true, 50));
-            if (this.cpuHumanBox1.SelectedItem.Equals("Computer"))
+            if (this.cpuHumanBox1.SelectedItem.Equals(Constants.NORMAL_COMPUTER_PLAYER))
             {
                 players.Add(new NormalAIPlayer(this.computerTextBox1.Text, 2, Constants.PlayerColor.Blue, false, 50));
             }
-            else if (this.cpuHumanBox1.SelectedItem.Equals("PITA Computer"))
+            else if (this.cpuHumanBox1.SelectedItem.Equals(Constants.PITA_COMPUTER_PLAYER))
             {
                 players.Add(new PITA_AIPlayer(this.computerTextBox1.Text, 2, Constants.PlayerColor.Blue, false, 50));
             }
-            else if (this.cpuHumanBox1.SelectedItem.Equals("Hoarding Computer"))
+            else if (this.cpuHumanBox1.SelectedItem.Equals(Constants.HOARDING_COMPUTER_PLAYER))
             {
                 players.Add(new HoardingAIPlayer(this.computerTextBox1.Text, 2, Constants.PlayerColor.Blue, false, 50));
             }
@@ -63,15 +63,15 @@ namespace PowerGrid
 
             if (this.useComputer2.Checked)
             {
-                if (this.cpuHumanBox2.SelectedItem.Equals("Computer"))
+                if (this.cpuHumanBox2.SelectedItem.Equals(Constants.NORMAL_COMPUTER_PLAYER))
                 {
                     players.Add(new NormalAIPlayer(this.computerTextBox2.Text, 3, Constants.PlayerColor.Red, false, 50));
                 }
-                else if (this.cpuHumanBox2.SelectedItem.Equals("PITA Computer"))
+                else if (this.cpuHumanBox2.SelectedItem.Equals(Constants.PITA_COMPUTER_PLAYER))
                 {
                     players.Add(new PITA_AIPlayer(this.computerTextBox2.Text, 3, Constants.PlayerColor.Red, false, 50));
                 }
-                else if (this.cpuHumanBox2.SelectedItem.Equals("Hoarding Computer"))
+                else if (this.cpuHumanBox2.SelectedItem.Equals(Constants.HOARDING_COMPUTER_PLAYER))
                 {
                     players.Add(new HoardingAIPlayer(this.computerTextBox2.Text, 3, Constants.PlayerColor.Red, false, 50));
                 }
@@ -83,15 +83,15 @@ namespace PowerGrid
 
             if (this.useComputer3.Checked)
             {
-                if (this.cpuHumanBox3.SelectedItem.Equals("Computer"))
+                if (this.cpuHumanBox3.SelectedItem.Equals(Constants.NORMAL_COMPUTER_PLAYER))
                 {
                     players.Add(new NormalAIPlayer(this.computerTextBox3.Text, 4, Constants.PlayerColor.Green, false, 50));
                 }
-                else if (this.cpuHumanBox3.SelectedItem.Equals("PITA Computer"))
+                else if (this.cpuHumanBox3.SelectedItem.Equals(Constants.PITA_COMPUTER_PLAYER))
                 {
                     players.Add(new PITA_AIPlayer(this.computerTextBox3.Text, 4, Constants.PlayerColor.Green, false, 50));
                 }
-                else if (this.cpuHumanBox3.SelectedItem.Equals("Hoarding Computer"))
+                else if (this.cpuHumanBox3.SelectedItem.Equals(Constants.HOARDING_COMPUTER_PLAYER))
                 {
                     players.Add(new HoardingAIPlayer(this.computerTextBox3.Text, 4, Constants.PlayerColor.Green, false, 50));
                 }
@@ -103,15 +103,15 @@ namespace PowerGrid
 
             if (this.useComputer4.Checked)
             {
-                if (this.cpuHumanBox4.SelectedItem.Equals("Computer"))
+                if (this.cpuHumanBox4.SelectedItem.Equals(Constants.NORMAL_COMPUTER_PLAYER))
                 {
                     players.Add(new NormalAIPlayer(this.computerTextBox4.Text, 5, Constants.PlayerColor.Purple, false, 50));
                 }
-                else if (this.cpuHumanBox4.SelectedItem.Equals("PITA Computer"))
+                else if (this.cpuHumanBox4.SelectedItem.Equals(Constants.PITA_COMPUTER_PLAYER))
                 {
                     players.Add(new PITA_AIPlayer(this.computerTextBox4.Text, 5, Constants.PlayerColor.Purple, false, 50));
                 }
-                else if (this.cpuHumanBox4.SelectedItem.Equals("Hoarding Computer"))
+                else if (this.cpuHumanBox4.SelectedItem.Equals(Constants.HOARDING_COMPUTER_PLAYER))
                 {
                     players.Add(new HoardingAIPlayer(this.computerTextBox4.Text, 5, Constants.PlayerColor.Purple, false, 50));
                 }
@@ -123,15 +123,15 @@ namespace PowerGrid
 
             if (this.useComputer5.Checked)
             {
-                if (this.cpuHumanBox5.SelectedItem.Equals("Computer"))
+                if (this.cpuHumanBox5.SelectedItem.Equals(Constants.NORMAL_COMPUTER_PLAYER))
                 {
                     players.Add(new NormalAIPlayer(this.computerTextBox5.Text, 6, Constants.PlayerColor.Yellow, false, 50));
                 }
-                else if (this.cpuHumanBox5.SelectedItem.Equals("PITA Computer"))
+                else if (this.cpuHumanBox5.SelectedItem.Equals(Constants.PITA_COMPUTER_PLAYER))
                 {
                     players.Add(new PITA_AIPlayer(this.computerTextBox5.Text, 6, Constants.PlayerColor.Yellow, false, 50));
                 }
-                else if (this.cpuHumanBox5.SelectedItem.Equals("Hoarding Computer"))
+                else if (this.cpuHumanBox5.SelectedItem.Equals(Constants.HOARDING_COMPUTER_PLAYER))
                 {
                     players.Add(new HoardingAIPlayer(this.computerTextBox5.Text, 6, Constants.PlayerColor.Yellow, false, 50));
                 }
@@ -208,11 +208,11 @@ namespace PowerGrid
         {
             // Gives every type box a selection, so the Equals calls in assignPlayers have a
             // non-null SelectedItem.
-            this.cpuHumanBox1.SelectedItem = "Computer";
-            this.cpuHumanBox2.SelectedItem = "Computer";
-            this.cpuHumanBox3.SelectedItem = "Computer";
-            this.cpuHumanBox4.SelectedItem = "Computer";
-            this.cpuHumanBox5.SelectedItem = "Computer";
+            this.cpuHumanBox1.SelectedItem = Constants.NORMAL_COMPUTER_PLAYER;
+            this.cpuHumanBox2.SelectedItem = Constants.NORMAL_COMPUTER_PLAYER;
+            this.cpuHumanBox3.SelectedItem = Constants.NORMAL_COMPUTER_PLAYER;
+            this.cpuHumanBox4.SelectedItem = Constants.NORMAL_COMPUTER_PLAYER;
+            this.cpuHumanBox5.SelectedItem = Constants.NORMAL_COMPUTER_PLAYER;
         }
 
         /// <summary>
