@@ -103,9 +103,9 @@ namespace PowerGrid
                     brush = new SolidBrush(Game.lookupRegionColor(region));
                 }
                 // Swatches are 15 pixels square on a 20 pixel pitch, starting 100 pixels right of
-                // the label. The minus 20 cancels the picture box's offset so they sit on the
-                // label's row. The third region (i = 2) goes at label X plus 140.
-                graph.FillRectangle(brush, labelRegions.Location.X + 100 + i*20, labelRegions.Location.Y - 20, 15, 15);
+                // the label. Subtracting MENU_HEIGHT cancels the picture box's offset so they sit on
+                // the label's row. The third region (i = 2) goes at label X plus 140.
+                graph.FillRectangle(brush, labelRegions.Location.X + 100 + i*20, labelRegions.Location.Y - MENU_HEIGHT, 15, 15);
                 brush.Dispose();
                 this.Invalidate();
             }
@@ -767,7 +767,6 @@ namespace PowerGrid
 
         public void placeMarkers(bool redrawCompletely)
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(Form1));
             Graphics graph = Graphics.FromImage(pictureBox1.Image);
             graph.Clear(pictureBox1.BackColor);
             graph.Dispose();
