@@ -47,12 +47,9 @@ namespace PowerGrid
             // Each instance subscribes its own handlers, so the events are never null when raised
             // below. The handlers are bound to virtual methods, so subclass overrides run in their
             // place.
-            AIPlayerHandler CityHandler = new AIPlayerHandler(executeCityPurchasing);
-            NeedToBuyCities += CityHandler;
-            AIPlayerHandler ResourceHandler = new AIPlayerHandler(executeResourcePurchasing);
-            NeedToBuyResources += ResourceHandler;
-            AIPlayerHandler PowerHandler = new AIPlayerHandler(executeCityPowering);
-            NeedToPowerCities += PowerHandler;
+            NeedToBuyCities += new AIPlayerHandler(executeCityPurchasing);
+            NeedToBuyResources += new AIPlayerHandler(executeResourcePurchasing);
+            NeedToPowerCities += new AIPlayerHandler(executeCityPowering);
         }
         #endregion
 
@@ -77,7 +74,7 @@ namespace PowerGrid
         {
             // Only this instance's handler is subscribed, and it is raised with this, so the check
             // passes for calls from buyResources.
-            if (sender == (object)this)
+            if (sender == this)
                 Form1.game.completeBuyingResourcesForActivePlayer();
         }
 
@@ -99,7 +96,7 @@ namespace PowerGrid
         /// <param name="sender"></param>
         protected virtual void executeCityPurchasing(object sender)
         {
-            if (sender == (object)this)
+            if (sender == this)
                 Form1.game.completeBuyingCitiesForActivePlayer();
         }
         #endregion

@@ -29,7 +29,7 @@ namespace PowerGrid
           
        
             // Highest price it will push to. For example, a minimum of 20 gives floor(25.0) = 25.
-            int maxBid = (int)Math.Floor((double)(Form1.game.PowerPlantUpForAuction.MinimumBid * MAX_BID_FACTOR));
+            int maxBid = (int)Math.Floor(Form1.game.PowerPlantUpForAuction.MinimumBid * MAX_BID_FACTOR);
          
 
             // It only raises once someone has already bid above the minimum. With a minimum of 20
@@ -39,15 +39,15 @@ namespace PowerGrid
                 if (isAllowedToBidInSpain())
                 {
                     newBid = currentBid + 1;
-                    Console.WriteLine("PITA Player " + Name + " has increased the bid on " + Form1.game.PowerPlantUpForAuction.MinimumBid + " to " + (newBid));
+                    Console.WriteLine("PITA Player " + Name + " has increased the bid on " + Form1.game.PowerPlantUpForAuction.MinimumBid + " to " + newBid);
                 }
 
             }
 
             // Records the bid actually returned, whether it is the base bid or the raised one.
-            CurrentPlantBid = (newBid);
+            CurrentPlantBid = newBid;
          
-            return (newBid);
+            return newBid;
         }
         protected override void executeResourcePurchasing(object sender)
         {
@@ -127,15 +127,15 @@ namespace PowerGrid
             }
             // Keeps only the human-adjacent cities that also border one of our own cities; these
             // are the targets below.
-            foreach (City ourCity in unConnectedUnownedCities)
+            foreach (City targetCity in unConnectedUnownedCities)
             {
                 foreach (City c in Cities)
                 {
                     foreach (CityConnection cn in c.Connections)
                     {
-                        if (cn.ConnectedCity.Equals(ourCity) && ourCity.hasOpenSlot() && Form1.game.ActiveRegions.Contains(ourCity.Region))
+                        if (cn.ConnectedCity.Equals(targetCity) && targetCity.hasOpenSlot() && Form1.game.ActiveRegions.Contains(targetCity.Region))
                         {
-                            connectedUnownedCities.Add(ourCity);
+                            connectedUnownedCities.Add(targetCity);
                         }
                     }
                 }
@@ -148,7 +148,7 @@ namespace PowerGrid
                 City cheapestPotentialCity = null;
                 // Sentinel meaning no candidate yet, above any money a player holds; a real
                 // candidate must undercut it.
-                int Cost = int.MaxValue;
+                int cost = int.MaxValue;
 
 
                 foreach (City c in Cities)
@@ -187,9 +187,9 @@ namespace PowerGrid
                             && Form1.game.ActiveRegions.Contains(potentialCity.Region) 
                             && potentialCity.PlayerSlots[citySlot] == null 
                             && !Cities.Contains(potentialCity)
-                            && costToThisPoint + cn.Cost < Cost)
+                            && costToThisPoint + cn.Cost < cost)
                         {
-                            Cost = costToThisPoint + cn.Cost;
+                            cost = costToThisPoint + cn.Cost;
                             cheapestPotentialCity = potentialCity;
 
                         }
@@ -201,9 +201,9 @@ namespace PowerGrid
 
                 }
                 // Stops when the cheapest price exceeds the money left.
-                if (Cost <= Money)
+                if (cost <= Money)
                 {
-                    Console.WriteLine(Name + " is attempting to buy " + cheapestPotentialCity.Name + " for $" + Cost + " leaving him with " + (Money - Cost));
+                    Console.WriteLine(Name + " is attempting to buy " + cheapestPotentialCity.Name + " for $" + cost + " leaving him with " + (Money - cost));
                     bool purchased = Form1.game.buyCity(this, cheapestPotentialCity);
 
                     // Leaving on a failed purchase stops the loop from picking the same city again
@@ -239,7 +239,7 @@ namespace PowerGrid
         public override int getStartingBid(PowerPlantCard plant)
         {
             // Opens at the minimum and stores it as the current bid.
-            CurrentPlantBid = (plant.MinimumBid);
+            CurrentPlantBid = plant.MinimumBid;
             return plant.MinimumBid;
         }
 
