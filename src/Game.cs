@@ -567,10 +567,7 @@ namespace PowerGrid
 
             // The cities list takes the dictionary's enumeration order, which Dictionary doesn't
             // promise to match file order.
-            City[] temp = new City[citiesTemp.Count];
-            citiesTemp.Values.CopyTo(temp, 0);
-
-            cities = new List<City>(temp);
+            cities = new List<City>(citiesTemp.Values);
 
         }
         public int adjustXValue(int x)
@@ -686,31 +683,31 @@ namespace PowerGrid
                 {
                    // The scan covers the whole list; if a bid appears more than once, the last
                    // match is kept.
-                   int indexOfStep3_alt = -1;
-                   int indexOfStep3_alt1 = -1;
-                   int indexOfStep3_alt2 = -1;
+                   int indexOfPlant18 = -1;
+                   int indexOfPlant22 = -1;
+                   int indexOfPlant27 = -1;
                     //set aside three plants that join the deck when phase 2 begins.
                     for (i = 0; i < plants.Count; i++) {
                         if (plants[i].MinimumBid == 18) {
-                            indexOfStep3_alt = i;
+                            indexOfPlant18 = i;
                         } else if(plants[i].MinimumBid == 22){
-                            indexOfStep3_alt1 = i;
+                            indexOfPlant22 = i;
                         }
                         else if (plants[i].MinimumBid == 27) {
-                            indexOfStep3_alt2 = i;
+                            indexOfPlant27 = i;
                         }
                     }
                     heldCards = new List<PowerPlantCard>(3);
-                    heldCards.Add(plants[indexOfStep3_alt2]);
-                    heldCards.Add(plants[indexOfStep3_alt1]);
-                    heldCards.Add(plants[indexOfStep3_alt]);
+                    heldCards.Add(plants[indexOfPlant27]);
+                    heldCards.Add(plants[indexOfPlant22]);
+                    heldCards.Add(plants[indexOfPlant18]);
                     // Removing the 27, then the 22, then the 18 plant relies on the sorted list
                     // holding the 27 after the 22 and the 22 after the 18, so each removal leaves
                     // the lower indices in place. All three bids must be present, since an index
                     // left at -1 makes RemoveAt throw.
-                    plants.RemoveAt(indexOfStep3_alt2);
-                    plants.RemoveAt(indexOfStep3_alt1);
-                    plants.RemoveAt(indexOfStep3_alt);
+                    plants.RemoveAt(indexOfPlant27);
+                    plants.RemoveAt(indexOfPlant22);
+                    plants.RemoveAt(indexOfPlant18);
                 }
                 // The deck is everything past the starting eight, with the set-aside plants
                 // already taken out.
@@ -973,8 +970,8 @@ namespace PowerGrid
         }
         public Boolean buyCity(Player player, City city)
         {
+            int cost = 0;
             int slot = 0;
-            int num = 0;
             // A player may hold only one marker per city.
             if (player.Cities.Contains(city))
             {
@@ -985,18 +982,18 @@ namespace PowerGrid
             // third 20 and only in phase 3.
             if (city.PlayerSlots[0] == null)
             {
-                slot = 10;
-                num = 0;
+                cost = 10;
+                slot = 0;
             }
             else if (city.PlayerSlots[1] == null && phase >= 2)
             {
-                slot = 15;
-                num = 1;
+                cost = 15;
+                slot = 1;
             }
             else if (city.PlayerSlots[2] == null && phase == 3)
             {
-                slot = 20;
-                num = 2;
+                cost = 20;
+                slot = 2;
             }
             else
             {
@@ -1012,17 +1009,17 @@ namespace PowerGrid
                 return false;
             }
             else
-                slot += connectionCost;
+                cost += connectionCost;
             // Nothing changes unless the player can pay the full total.
-            if (player.Money >= slot)
+            if (player.Money >= cost)
             {
-                city.PlayerSlots[num] = player;
-                player.Money -= slot;
+                city.PlayerSlots[slot] = player;
+                player.Money -= cost;
                 player.Cities.Add(city);
             }
             else
             {
-                Console.WriteLine(player.Name + " could not afford to build " + city.Name + " because it would cost " + slot);
+                Console.WriteLine(player.Name + " could not afford to build " + city.Name + " because it would cost " + cost);
                 return false;
             }
             return true;
@@ -1265,11 +1262,11 @@ namespace PowerGrid
         /// </summary>
         public void dealNewVisiblePlant(int phasePerformed)
         {
-            PowerPlantCard position = dealPlant();
-            if (position != null)
+            PowerPlantCard card = dealPlant();
+            if (card != null)
             {
                 foreach(Player player in players) {
-                    if (player.NumOfCities >= position.MinimumBid)
+                    if (player.NumOfCities >= card.MinimumBid)
                     {
                         // A plant whose minimum bid is at or below any player's city count is
                         // dropped rather than shown, and another is dealt in its place. The
@@ -1278,7 +1275,7 @@ namespace PowerGrid
                         return;
                     }
                 }
-                visiblePlants.Add(position);
+                visiblePlants.Add(card);
                 visiblePlants.Sort();
             }
             else if (phase < 3)
