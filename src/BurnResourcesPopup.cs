@@ -104,20 +104,20 @@ namespace PowerGrid
             int trash = countActivePicBoxesInGroup(availTrash);
             int uranium = countActivePicBoxesInGroup(availUranium);
             Player activePlayer = Form1.game.ActivePlayer;
-            // The remain* values are the burned amounts: owned minus kept. Example: 5 coal owned,
+            // The burned amounts are owned minus kept. Example: 5 coal owned,
             // 2 left in the box, so 3 go back to the supply and the player is set to 2.
-            int remainCoal = activePlayer.getResourceTypeCount(Constants.ResourceType.Coal) - coal;  //the amount of coal that was burned
-            int remainOil = activePlayer.getResourceTypeCount(Constants.ResourceType.Oil) - oil;
-            int remainTrash = activePlayer.getResourceTypeCount(Constants.ResourceType.Garbage) - trash;
-            int remainUranium = activePlayer.getResourceTypeCount(Constants.ResourceType.Uranium) - uranium;
+            int burnedCoal = activePlayer.getResourceTypeCount(Constants.ResourceType.Coal) - coal;  //the amount of coal that was burned
+            int burnedOil = activePlayer.getResourceTypeCount(Constants.ResourceType.Oil) - oil;
+            int burnedTrash = activePlayer.getResourceTypeCount(Constants.ResourceType.Garbage) - trash;
+            int burnedUranium = activePlayer.getResourceTypeCount(Constants.ResourceType.Uranium) - uranium;
             
             //put the burned resources back in the supply
-            Form1.game.addAvailableResource(Constants.ResourceType.Coal, remainCoal);
+            Form1.game.addAvailableResource(Constants.ResourceType.Coal, burnedCoal);
             // The supply is credited before the player's counts are overwritten, because
             // getResourceTypeCount above must still return the pre-burn totals.
-            Form1.game.addAvailableResource(Constants.ResourceType.Oil, remainOil);
-            Form1.game.addAvailableResource(Constants.ResourceType.Garbage, remainTrash);
-            Form1.game.addAvailableResource(Constants.ResourceType.Uranium, remainUranium);
+            Form1.game.addAvailableResource(Constants.ResourceType.Oil, burnedOil);
+            Form1.game.addAvailableResource(Constants.ResourceType.Garbage, burnedTrash);
+            Form1.game.addAvailableResource(Constants.ResourceType.Uranium, burnedUranium);
             
             //finally, we set the changed resource quantities
             activePlayer.setResourceQuantity(Constants.ResourceType.Coal, coal);
@@ -383,10 +383,6 @@ namespace PowerGrid
                     currentResourceType = (Constants.ResourceType)int.Parse(pct.Name.Split('_')[1]);
                 else
                 {
-                    // The second name part is the 1-based plant number, so subtract 1 to index
-                    // PlantsOwned.
-                    int index = int.Parse(pct.Name.Split('_')[1]) - 1;
-                    PowerPlantCard thePlant = Form1.game.ActivePlayer.PlantsOwned[index];
                     // For a hybrid slot this entry exists only because DragEnter wrote it while
                     // the slot was being filled.
                     currentResourceType = resourcePictureLookup[pct.Name];
