@@ -46,8 +46,8 @@ namespace PowerGrid
             Close();
             if (player.hasTooManyResources())
             {
-                DiscardResourcesPopup tmrp = new DiscardResourcesPopup(player);
-                tmrp.Show();
+                DiscardResourcesPopup popup = new DiscardResourcesPopup(player);
+                popup.Show();
             }
             else
             {

@@ -145,13 +145,12 @@ namespace PowerGrid
 
             // Get the appropriate card and textboxes associated with the plant city block for this player
             PowerPlantCard tempCard = Form1.game.ActivePlayer.PlantsOwned[index];
-            int Val1 = 0;
-            int Val2 = 0;
+            int oilAllocated = 0;
+            int coalAllocated = 0;
             TextBox coalText = (TextBox)this.Controls["textBox" + tempIndex]; // get this plant's textbox 
             TextBox oilText = (TextBox)this.Controls["textBoxHybrid" + tempIndex];
-            // Val1 is the oil allocation and Val2 is the coal allocation.
-            Val1 = Convert.ToInt32(oilText.Text);
-            Val2 = Convert.ToInt32(coalText.Text);
+            oilAllocated = Convert.ToInt32(oilText.Text);
+            coalAllocated = Convert.ToInt32(coalText.Text);
 
 
             // Get the globaly allocated oil and coal resource as well as the single placed resource at this button
@@ -163,23 +162,23 @@ namespace PowerGrid
             {
                 // The cap applies to coal plus oil together. For example, BurnCost 3 with 2 coal
                 // and 1 oil blocks both plus buttons.
-                if (globalOil > 0 && !(Val1 + Val2 >= tempCard.BurnCost))
+                if (globalOil > 0 && !(oilAllocated + coalAllocated >= tempCard.BurnCost))
                 {
                     globalOil--;
-                    Val1++;
+                    oilAllocated++;
                 }
             }
             else
             {
-                if (globalCoal > 0 && (Val1 + Val2 < tempCard.BurnCost))
+                if (globalCoal > 0 && (oilAllocated + coalAllocated < tempCard.BurnCost))
                 {
                     globalCoal--;
-                    Val2++;
+                    coalAllocated++;
                 }
             }
 
-            coalText.Text = Val2.ToString();
-            oilText.Text = Val1.ToString();    
+            coalText.Text = coalAllocated.ToString();
+            oilText.Text = oilAllocated.ToString();    
             // Final task, decrement the global resource and update the gui
             oilCount.Text = globalOil.ToString();
             coalCount.Text = globalCoal.ToString();
@@ -199,12 +198,12 @@ namespace PowerGrid
 
             // Get the appropriate card and textboxes associated with the plant city block for this player
             PowerPlantCard tempCard = Form1.game.ActivePlayer.PlantsOwned[index];
-            int Val1 = 0;
-            int Val2 = 0;
+            int oilAllocated = 0;
+            int coalAllocated = 0;
             TextBox coalText = (TextBox)this.Controls["textBox" + tempIndex]; // get this plant's textbox 
             TextBox oilText = (TextBox)this.Controls["textBoxHybrid" + tempIndex];
-            Val1 = Convert.ToInt32(oilText.Text);
-            Val2 = Convert.ToInt32(coalText.Text);
+            oilAllocated = Convert.ToInt32(oilText.Text);
+            coalAllocated = Convert.ToInt32(coalText.Text);
 
             
 
@@ -215,23 +214,23 @@ namespace PowerGrid
             // First off, we need to see if we are using the coal resource or the oil resource now
             if (tempButton.Name.Contains("Hybrid"))
             {
-                if (Val1 > 0)
+                if (oilAllocated > 0)
                 {
                     globalOil++;
-                    Val1--;
+                    oilAllocated--;
                 }
             }
             else
             {
-                if (Val2 > 0)
+                if (coalAllocated > 0)
                 {
                     globalCoal++;
-                    Val2--;
+                    coalAllocated--;
                 }
             }
 
-            coalText.Text = Val2.ToString();
-            oilText.Text = Val1.ToString();
+            coalText.Text = coalAllocated.ToString();
+            oilText.Text = oilAllocated.ToString();
             // Final task, increment the global resource and update the gui
             oilCount.Text = globalOil.ToString();
             coalCount.Text = globalCoal.ToString();
@@ -331,8 +330,8 @@ namespace PowerGrid
 
         private void btnViewPayout_Click(object sender, EventArgs e)
         {
-            PayoutPopup popout = new PayoutPopup();
-            popout.Show();
+            PayoutPopup popup = new PayoutPopup();
+            popup.Show();
         }
 
         /// <summary>
