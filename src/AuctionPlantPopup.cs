@@ -860,13 +860,13 @@ namespace PowerGrid
             List<Player> origList = Form1.game.Players;
             // Copy the list so removing the active player leaves the game's list untouched. Panels
             // 1 and up show the other players in seat order.
-            List<Player> otherPlayer = new List<Player>(origList);
-            otherPlayer.Remove(Form1.game.ActivePlayer);
+            List<Player> otherPlayers = new List<Player>(origList);
+            otherPlayers.Remove(Form1.game.ActivePlayer);
 
-            for (int i = 0; i < otherPlayer.Count; i++)
+            for (int i = 0; i < otherPlayers.Count; i++)
             {
                 GroupBox g = (GroupBox)this.Controls["grpPlayer_" + (i + 1)];
-                Player p = otherPlayer[i];
+                Player p = otherPlayers[i];
 
                 g.Text = p.Name;
                 g.Tag = p;
@@ -1074,7 +1074,6 @@ namespace PowerGrid
         private void endAuction()
         {
             Player p = null;
-            int indexOfPlayer = -1;
             btnBid.Visible = false;
             btnPass.Visible = false;
             auctionComplete = true;
@@ -1091,7 +1090,6 @@ namespace PowerGrid
                 if (currentBid.Equals(Form1.game.Players[i].CurrentPlantBid) && !Form1.game.Players[i].HasPassed)
                 {
                     p = Form1.game.Players[i];
-                    indexOfPlayer = i;
                     break;
                 }
             }
@@ -1100,9 +1098,8 @@ namespace PowerGrid
             {              
                 createRichTextMessage(p, "has won the plant.");
 
-                Label statusLabel = lblStatus_0;
-                statusLabel.Text = "Purchased";
-                statusLabel.ForeColor = Color.Green;
+                lblStatus_0.Text = "Purchased";
+                lblStatus_0.ForeColor = Color.Green;
                 this.Invalidate();
 
                 p.PlantsOwned.Add(Form1.game.PowerPlantUpForAuction);

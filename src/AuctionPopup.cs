@@ -47,14 +47,14 @@ namespace PowerGrid
             SuspendLayout();
             int boxSize = 100;
             int playerSize = 125;
-            int widthMargin = 200 + playerSize * 2;
+            int minimumHeight = 200 + playerSize * 2;
 
             //  AuctionPopup
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             // The height is the larger of 100 px per player and 450 px. With four players 400 <
             // 450 gives 450; with five players it gives 500.
-            ClientSize = new System.Drawing.Size(700, Form1.game.NumberOfPlayers * boxSize > widthMargin ? Form1.game.NumberOfPlayers * boxSize : widthMargin);
+            ClientSize = new System.Drawing.Size(700, Form1.game.NumberOfPlayers * boxSize > minimumHeight ? Form1.game.NumberOfPlayers * boxSize : minimumHeight);
             drawPlants();            
             // passBtn
             passBtn = new System.Windows.Forms.Button();
@@ -342,7 +342,7 @@ namespace PowerGrid
                             int nextBidder = determineNextBidder(i);
                             if (nextBidder != -1)
                             {
-                                Form1.game.Players[determineNextBidder(i)].IsCurrentPlayer = true;
+                                Form1.game.Players[nextBidder].IsCurrentPlayer = true;
                                 UpdateEnabledPlayer();
                             }
                             else
@@ -395,9 +395,7 @@ namespace PowerGrid
                 {
                     try
                     {
-                        int bid = startingBid;
-
-                        currentBid = bid;
+                        currentBid = startingBid;
                         currentBidLabel.Text = "Current Bid: " + currentBid;
                         maxBidAmount[i].Text = startingBid.ToString();
                         bidAmount[i].Text = "";
@@ -405,7 +403,7 @@ namespace PowerGrid
                         int nextBidder = determineNextBidder(i);
                         if (nextBidder != -1)
                         {
-                            Form1.game.Players[determineNextBidder(i)].IsCurrentPlayer = true;
+                            Form1.game.Players[nextBidder].IsCurrentPlayer = true;
                             UpdateEnabledPlayer();
                         }
                         else
@@ -541,7 +539,7 @@ namespace PowerGrid
                     // A human needs at least the plant's minimum bid to open the auction.
                     if (Form1.game.ActivePlayer.Money >= Form1.game.VisiblePlants[i].MinimumBid)
                     {
-                        Form1.game.movePlantToBeAuctioned(Form1.game.VisiblePlants[Convert.ToInt32(((PictureBox)sender).Name.Substring(10,1))]);
+                        Form1.game.movePlantToBeAuctioned(Form1.game.VisiblePlants[i]);
                         startAuction();
                     }
                     else
