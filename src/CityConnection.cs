@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using System.Net.Sockets;
 
 namespace PowerGrid
 {
@@ -21,9 +20,9 @@ namespace PowerGrid
             get { return cost; }
         }
 
-        public CityConnection(City c1, int cost)
+        public CityConnection(City connectedCity, int cost)
         {
-            connectedCity = c1;
+            this.connectedCity = connectedCity;
             this.cost = cost;
         }
     }

@@ -28,7 +28,7 @@ namespace PowerGrid
             // whose resource is not listed here would throw.
             resourcesToBuy[Constants.ResourceType.Coal] = 0;
             resourcesToBuy[Constants.ResourceType.CoalOilHybrid] = 0;
-            resourcesToBuy[Constants.ResourceType.Garbage] = 0; ;
+            resourcesToBuy[Constants.ResourceType.Garbage] = 0;
             resourcesToBuy[Constants.ResourceType.Oil] = 0;
             resourcesToBuy[Constants.ResourceType.Uranium] = 0;
             resourcesToBuy[Constants.ResourceType.Green] = 0;
@@ -92,8 +92,8 @@ namespace PowerGrid
         private PowerPlantCard returnPlantWithMostResources()
         {
             PowerPlantCard bestPlant = null;
-            List<PowerPlantCard> available_plants = this.filterAvailablePlantsForPurchase();
-            foreach (PowerPlantCard plant in available_plants)
+            List<PowerPlantCard> availablePlants = this.filterAvailablePlantsForPurchase();
+            foreach (PowerPlantCard plant in availablePlants)
             {
                 // Take this plant if none is chosen yet, it burns more, or it burns the same and
                 // has more capacity. A full tie keeps the earlier plant.

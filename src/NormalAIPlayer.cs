@@ -117,8 +117,8 @@ namespace PowerGrid
             }
             else
             {
-                double percentPlantPowered = getCurrentCostToPowerPlant(plant);
-                Console.WriteLine(Name + " has determined that it currently costs " + percentPlantPowered + " to power plant " + plant.MinimumBid);
+                double costToPower = getCurrentCostToPowerPlant(plant);
+                Console.WriteLine(Name + " has determined that it currently costs " + costToPower + " to power plant " + plant.MinimumBid);
                 double demand = demandOfResource(plant.Resource);
                 Console.WriteLine(Name + " has determined that there is a demand of " + demand + " resources of type " + plant.Resource);
                 // A hybrid competes with coal and oil burners, so their full demand counts against
@@ -212,7 +212,7 @@ namespace PowerGrid
         {
             // Integer division: $47 allows up to 4 extra cities beyond the ones owned when
             // weighing income.
-            int maxNumberOfResourcesToBuyComfortable = Money / 10;
+            int affordableExtraCities = Money / 10;
             Console.WriteLine(Name + " is buying resources");
             Dictionary<Constants.ResourceType, int> resNeeded = new Dictionary<Constants.ResourceType, int>();
             resNeeded[Constants.ResourceType.Coal] = 0;
@@ -240,8 +240,8 @@ namespace PowerGrid
                     continue;
                 // Both city counts are capped at owned cities plus what Money/10 could add, so
                 // income is never counted for cities it could not plausibly reach.
-                int powerableNeeded = ((cap + numOfGreenCap + pc.PowerCapacity) > Cities.Count + maxNumberOfResourcesToBuyComfortable) ? Cities.Count + maxNumberOfResourcesToBuyComfortable : cap + numOfGreenCap + pc.PowerCapacity;
-                int powerableCurrentlyHave = ((cap + numOfGreenCap) > Cities.Count + maxNumberOfResourcesToBuyComfortable) ? Cities.Count + maxNumberOfResourcesToBuyComfortable : cap + numOfGreenCap;
+                int powerableNeeded = ((cap + numOfGreenCap + pc.PowerCapacity) > Cities.Count + affordableExtraCities) ? Cities.Count + affordableExtraCities : cap + numOfGreenCap + pc.PowerCapacity;
+                int powerableCurrentlyHave = ((cap + numOfGreenCap) > Cities.Count + affordableExtraCities) ? Cities.Count + affordableExtraCities : cap + numOfGreenCap;
                 double costOfPurchase = getCurrentCostToPowerPlant(pc);
                 // Fuel is bought when it is available and affordable and the extra payout beats
                 // its price. When any player may end the game, the payout check is skipped.
@@ -254,7 +254,7 @@ namespace PowerGrid
                     purchaseResources(resNeeded, false);
                     // Recomputed after spending so later plants are judged against the money
                     // actually left.
-                    maxNumberOfResourcesToBuyComfortable = Money / 10;
+                    affordableExtraCities = Money / 10;
                     cap += pc.PowerCapacity;
                 }
             }
@@ -373,30 +373,30 @@ namespace PowerGrid
                 {
                     foreach (CityConnection connection in city.Connections)
                     {
-                        int pieceCost = 0;
-                        int slotNum = 10;
-                        // pieceCost doubles as the slot index checked below. Slot 0 costs 10, slot
-                        // 1 costs 15 from phase 2, and slot 2 costs 20 from phase 3.
+                        int slotIndex = 0;
+                        int slotPrice = 10;
+                        // Slot 0 costs 10, slot 1 costs 15 from phase 2, and slot 2 costs 20 from
+                        // phase 3.
                         if (Form1.game.Phase < 2 || connection.ConnectedCity.PlayerSlots[0] == null)
                         {
-                            pieceCost = 0;
-                            slotNum = 10;
+                            slotIndex = 0;
+                            slotPrice = 10;
                         }
                         else if (Form1.game.Phase < 3 || connection.ConnectedCity.PlayerSlots[1] == null)
                         {
-                            pieceCost = 1;
-                            slotNum = 15;
+                            slotIndex = 1;
+                            slotPrice = 15;
                         }
                         else if (Form1.game.Phase == 3 || connection.ConnectedCity.PlayerSlots[2] == null)
                         {
-                            pieceCost = 2;
-                            slotNum = 20;
+                            slotIndex = 2;
+                            slotPrice = 20;
                         }
                         // The candidate must be in an active region, have that slot free, not
                         // already be owned, and be cheaper than the best so far.
-                        if (Form1.game.ActiveRegions.Contains(connection.ConnectedCity.Region) && connection.ConnectedCity.PlayerSlots[pieceCost] == null && !Cities.Contains(connection.ConnectedCity) && (slotNum + connection.Cost) < cost)
+                        if (Form1.game.ActiveRegions.Contains(connection.ConnectedCity.Region) && connection.ConnectedCity.PlayerSlots[slotIndex] == null && !Cities.Contains(connection.ConnectedCity) && (slotPrice + connection.Cost) < cost)
                         {
-                            cost = slotNum + connection.Cost;
+                            cost = slotPrice + connection.Cost;
                             toPurchase = connection.ConnectedCity;
                         }
                     }
