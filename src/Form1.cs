@@ -395,7 +395,7 @@ namespace PowerGrid
                     numResources++;
                 }
 
-                int oil_garb_offset = 0;
+                int oilGarbageOffset = 0;
 
                 // Oil and garbage share a second row, SizeOfCoal plus 5 below the first, with
                 // their own counter.
@@ -404,18 +404,18 @@ namespace PowerGrid
                 for (int i = 0; i < game.Players[playerIndex].ResourcesOwned[Constants.ResourceType.Oil]; i++)
                 {
                     brush = new SolidBrush(Color.Black);
-                    graph.FillEllipse(brush, 10 + xOffset * (playerIndex / 3) + oil_garb_offset * (game.SizeOfOil + 5), oilOffset + playerHeightOffset * (playerIndex % 3) + 5, game.SizeOfOil, game.SizeOfOil);
+                    graph.FillEllipse(brush, 10 + xOffset * (playerIndex / 3) + oilGarbageOffset * (game.SizeOfOil + 5), oilOffset + playerHeightOffset * (playerIndex % 3) + 5, game.SizeOfOil, game.SizeOfOil);
                     brush.Dispose();
-                    oil_garb_offset++;
+                    oilGarbageOffset++;
                 }
 
                 // Garbage
                 for (int i = 0; i < game.Players[playerIndex].ResourcesOwned[Constants.ResourceType.Garbage]; i++)
                 {
                     brush = new SolidBrush(Color.Yellow);
-                    graph.FillRectangle(brush, 10 + xOffset * (playerIndex / 3) + oil_garb_offset * ((game.SizeOfGarbage > game.SizeOfOil ? game.SizeOfGarbage:game.SizeOfOil)+5), oilOffset + playerHeightOffset * (playerIndex % 3) + 5, game.SizeOfGarbage, game.SizeOfGarbage);
+                    graph.FillRectangle(brush, 10 + xOffset * (playerIndex / 3) + oilGarbageOffset * ((game.SizeOfGarbage > game.SizeOfOil ? game.SizeOfGarbage:game.SizeOfOil)+5), oilOffset + playerHeightOffset * (playerIndex % 3) + 5, game.SizeOfGarbage, game.SizeOfGarbage);
                     brush.Dispose();
-                    oil_garb_offset++;
+                    oilGarbageOffset++;
                 }
 
 
