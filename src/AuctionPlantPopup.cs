@@ -1184,8 +1184,7 @@ namespace PowerGrid
 
                         //remove cursor
                         Form1.game.Players[i].IsCurrentPlayer = false;
-                        GroupBox p = (GroupBox)this.Controls["grpPlayer_" + n];
-                        p.BackColor = SystemColors.Control;
+                        g.BackColor = SystemColors.Control;
 
                         //move cursor
                         int j = determineNextBidder(i);
