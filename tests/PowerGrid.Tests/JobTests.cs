@@ -540,7 +540,7 @@ namespace PowerGrid.Tests
                     Assert.Equal(84, game.ResourceMarkers.Count);
                     Assert.Equal(6, game.TurnOrderLocations.Count);
                     Assert.Equal(22, game.NumberOfCitiesLocations.Count);
-                    bool large = map[0].Contains("1024") || map[0] == "radioBtnSpain1024768";
+                    bool large = map[0].Contains("1024");
                     Image picture = Ui.Find<PictureBox>(form, "pictureBox1").Image;
                     Assert.Equal(large ? 1024 : 800, picture.Width);
                     // Mono's PictureBox repaints a 24-bit picture blank.
